@@ -1,0 +1,218 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Pop-up for a mart slot. Besides diamond level-ups, it moves workers between the global pool
+/// (nowHuman) and this slot (needHuman), capped per level by buildInfo.maxHuman.
+/// </summary>
+public class MartSkillUpPop : MonoBehaviour
+{
+    TextData textData;
+
+    public UILabel LabelTitle;
+    public UILabel LabelExplanation;
+    public UILabel LabelExplanation2;
+    public UILabel LabelneedHuman;
+    public UILabel LabelInfo;
+    public UILabel LabelStat;
+    public UILabel ButtonSkillUp_Label;
+
+    public UISprite Background;
+
+    public int slotNum;  //buildGameSlot의 인덱스
+    public int buildNum; //빌딩번호
+    public int buildLevel;  //빌딩의 레벨
+
+    /// <summary>
+    /// Stopping by name before starting keeps a re-enabled pop-up down to one polling loop.
+    /// </summary>
+    void OnEnable()
+    {
+        StopCoroutine("DiaChkCoru");
+        StartCoroutine("DiaChkCoru");
+    }
+
+    /// <summary>
+    /// buildDic[buildNum] is indexed by level and needs an entry at buildLevel + 1 below the cap.
+    /// </summary>
+    public void ViewInfo()
+    {
+        textData = GameManager.Instance.textData;
+        List<BuildInfo> buildInfo = new List<BuildInfo>();
+        buildInfo = GameManager.Instance.buildDic[buildNum];
+
+        LabelTitle.text = "LV." + buildLevel + " " + buildInfo[0].name;
+
+        LabelExplanation.text = textData.Texts[183].text; 
+        LabelExplanation2.text = textData.Texts[181].text + "\n" + textData.Texts[182].text;
+
+        float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
+        // This is the staffing ratio. For example, 3 workers against a maxHuman of 10 shows 30%.
+        float per = (needHuman / buildInfo[buildLevel].maxHuman) * 100;
+        LabelneedHuman.text = textData.Texts[143].text + " " + needHuman.ToString() + " / " + buildInfo[buildLevel].maxHuman.ToString() + " " + textData.Texts[142].text + "     |     " + per.ToString("0") + "%";
+
+        LabelInfo.text = textData.Texts[134].text;
+
+        // The effect scales linearly with staffing. It works out to value * needHuman / maxHuman,
+        // so a value of 50 with 3 of 10 workers gives 15.
+        float def2 = ((buildInfo[buildLevel].value / 100f) * ((needHuman / buildInfo[buildLevel].maxHuman) * 100f));
+        LabelStat.text = textData.Texts[184].text + " +" + buildInfo[buildLevel].value.ToString("n0") + "\n\n" + textData.Texts[185].text + " : + " + def2.ToString("n0");
+
+        // At the cap there is no next entry to price, so the button shows MAX.
+        if(buildLevel < 100)
+        {
+            ButtonSkillUp_Label.text = buildInfo[buildLevel + 1].price.ToString("n0");
+        }
+        else
+        {
+            ButtonSkillUp_Label.text = "MAX";
+        }
+    }
+
+    /// <summary>
+    /// Removing a worker returns it to the global pool, so the slot count and nowHuman both fall by
+    /// one together.
+    /// </summary>
+    public void MinusBtn()
+    {
+        textData = GameManager.Instance.textData;
+        List<BuildInfo> buildInfo = new List<BuildInfo>();
+        buildInfo = GameManager.Instance.buildDic[buildNum];
+
+        float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
+        // Stopping at zero keeps both the slot count and nowHuman from being decremented past an
+        // empty slot.
+        if (needHuman == 0) return; //더 약해질수없음
+
+        GameManager.Instance.buildSlotDataList[slotNum].needHuman--;
+        GameManager.Instance.gameInfo.nowHuman--;
+        GameManager.Instance.resourceChk.ViewInfo();
+        GameManager.Instance.resourceChk.HumanTween();
+
+        ViewInfo();
+
+        LabelneedHuman.GetComponent<TweenScale>().ResetToBeginning();
+        LabelneedHuman.GetComponent<TweenScale>().enabled = true;
+    }
+
+    public void PlusBtn()
+    {
+        // The global pool is checked first. When it is full, the resource bar still animates to
+        // show why nothing happened.
+        if (GameManager.Instance.gameInfo.nowHuman >= GameManager.Instance.gameInfo.maxHuman)
+        {
+            GameManager.Instance.resourceChk.ViewInfo();
+            GameManager.Instance.resourceChk.HumanTween();
+            return; //노동자 부족
+        }
+
+        textData = GameManager.Instance.textData;
+        List<BuildInfo> buildInfo = new List<BuildInfo>();
+        buildInfo = GameManager.Instance.buildDic[buildNum];
+
+        float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
+        // The per-slot cap comes from the current level's maxHuman, so a level-up can raise it.
+        if (needHuman >= buildInfo[buildLevel].maxHuman) return; //더 강해질수없음
+
+        // The slot count and nowHuman rise together, which keeps the global total equal to the sum
+        // assigned through these pop-ups.
+        GameManager.Instance.buildSlotDataList[slotNum].needHuman++;
+        GameManager.Instance.gameInfo.nowHuman++;
+        GameManager.Instance.resourceChk.ViewInfo();
+        GameManager.Instance.resourceChk.HumanTween();
+
+        ViewInfo();
+
+        LabelneedHuman.GetComponent<TweenScale>().ResetToBeginning();
+        LabelneedHuman.GetComponent<TweenScale>().enabled = true;
+    }
+
+    /// <summary>
+    /// Affordability is checked before anything changes, so a failed attempt leaves diamonds and
+    /// level untouched.
+    /// </summary>
+    public void SkillUpBtn()
+    {
+        textData = GameManager.Instance.textData;
+        List<BuildInfo> buildInfo = new List<BuildInfo>();
+        buildInfo = GameManager.Instance.buildDic[buildNum];
+
+        if (buildInfo[buildLevel].level >= 100) return;
+
+        if (GameManager.Instance.gameInfo.dia < buildInfo[buildLevel + 1].price)
+        {
+            Debug.Log("스킬업 가격 " + buildInfo[buildLevel + 1].price);
+            return;
+        }
+
+        //다이아 감소
+        GameManager.Instance.gameInfo.dia -= buildInfo[buildLevel + 1].price;
+        GameManager.Instance.resourceChk.ViewInfo();
+        GameManager.Instance.resourceChk.DiaTween();
+
+        //빌드 Lv.업
+        GameManager.Instance.buildSlotDataList[slotNum].level++;
+        // This re-reads the stored level so that ViewInfo shows the new level, maxHuman and next
+        // price.
+        buildLevel = GameManager.Instance.buildSlotDataList[slotNum].level;
+        GameManager.Instance.buildManager.buildGameSlotList[slotNum].GetComponent<BuildGameSlot>().LevelBuild();
+
+        //텍스트 갱신
+        LabelStat.GetComponent<TweenScale>().ResetToBeginning();
+        LabelStat.GetComponent<TweenScale>().enabled = true;
+
+        GameManager.Instance.buildManager.BuildGameObjLoad();
+
+        ViewInfo();
+        DiaChk();
+    }
+
+
+    /// <summary>
+    /// textData stays null until ViewInfo or DiaChk has run. After that, the button colour is
+    /// refreshed every second.
+    /// </summary>
+    public IEnumerator DiaChkCoru()
+    {    
+        while (true)
+        {
+            if (textData != null)
+            {
+                DiaChk();
+            }
+            yield return new WaitForSeconds(1f);
+        }
+    }
+
+    public void DiaChk()
+    {
+        textData = GameManager.Instance.textData;
+        List<BuildInfo> buildInfo = new List<BuildInfo>();
+        buildInfo = GameManager.Instance.buildDic[buildNum];
+
+        // At the cap the button is grey whatever diamonds the player holds.
+        if (buildInfo[buildLevel].level >= 100)
+        {
+            Background.color = Color.gray;
+            return;
+        }
+
+        if (GameManager.Instance.gameInfo.dia < buildInfo[buildLevel + 1].price)
+        {
+            Background.color = Color.gray;
+            Debug.Log("스킬업 가격 " + buildInfo[buildLevel + 1].price);
+        }
+        else
+        {
+            float colorUnit = 1f / 255f;
+            // The affordable colour is RGB (0, 152, 255) scaled to 0–1.
+            Background.color = new Color(colorUnit * 0f, colorUnit * 152f, colorUnit * 255f);
+        }
+    }
+    public void ClosePop()
+    {
+        gameObject.SetActive(false);
+    }
+
+}

@@ -1,0 +1,93 @@
+using System.Collections.Generic;
+using UnityEngine;
+using DG.Tweening;
+using System.IO; // 파일 읽기
+using System.Text.RegularExpressions; // 텍스트 표현 형식
+
+/// <summary>
+/// Loads popup events. Columns are 0 key, 1 and 2 reward amounts, 3 result text, 4 to 7 Korean
+/// title, explanation, yes and no, and 8 to 11 the same four for other languages.
+/// </summary>
+public class PopUpEventData : MonoBehaviour
+{
+    #region <<<< 읽을 언어 >>>>
+    public int titleLang;   // 읽을 텍스트의 이름 언어
+    public int explanationLang; // 읽을 텍스트의 설명 언어
+    public int yesLang;
+    public int noLang;
+    #endregion
+
+    
+    
+    // 딕셔너리 (Key, Value) -> Key로 Value
+    public Dictionary<string, PopUpEventInfo> table = new Dictionary<string, PopUpEventInfo>();
+
+    public void LoadTableFormAssetsFolder()
+    {
+        // 모바일 언어 가져오기
+        string str = Application.systemLanguage.ToString();
+
+        // Each language block is four columns wide, so the offset between the two sets is 4.
+        if (str == "Korean")    // 소유하고 있는 언어가 한국어일때
+        {
+            titleLang = 4;
+            explanationLang = 5;
+            yesLang = 6;
+            noLang = 7;
+        }
+        else    // 그 외 기타 언어
+        {
+            titleLang = 8;
+            explanationLang = 9;
+            yesLang = 10;
+            noLang = 11;
+        }
+
+
+        // This registers before loading, so the manager holds this object even if the file is
+        // missing.
+        GameManager.Instance.popUpEventData = this;
+        string fileName = "Data/PopUpEventData";
+
+        // 파일 데이터 읽어들일 클래스
+        TextAsset _textAsset = Resources.Load(fileName) as TextAsset; // Resources 폴더에서 파일 읽기
+
+        // 데이터 파일을 못 찾음
+        if (_textAsset == null)
+        {
+            Debug.Log("파일 읽기 실패 !!! " + fileName);
+            return;
+        }
+
+
+        // Only CRLF line endings split rows.
+        string[] row = Regex.Split(_textAsset.text, "\r\n"); // 읽은 파일 텍스트 분리
+        foreach (string str2 in row)
+        {
+            // The first empty row ends reading, and later rows are skipped.
+            if (str2 == string.Empty || str2.Length == 0)// 파일 내용이 없을 경우 추출 하지 않음
+                break;
+            if (str2[0] == '#') // 주석 처리 
+                continue;
+
+            string[] tx = str2.Split(',');  // ',' 으로 구분하여 배열에 저장
+
+            // 파일에 적어놓은 Name 값을 Key로 사용하여 다른 Value에 접근 가능
+            string key = tx[0];
+            // 딕셔너리에 데이터 추가
+            table.Add(key, new PopUpEventInfo
+            {
+                getDia = long.Parse(tx[1]),
+                getRuby = long.Parse(tx[2]),
+                result = tx[3],
+                name = tx[titleLang],   // 해당 언어 텍스트의 이름
+                explanation = tx[explanationLang],  // 해당 언어 텍스트의 설명
+                yesStr = tx[yesLang],
+                noStr = tx[noLang]
+            }) ;
+            
+        }
+
+        Debug.Log("팝업 이벤트 정보 읽기 완료 !!! " + fileName);
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ResearchTravelInfo {
+	public string name = string.Empty;
+	public string explanation = string.Empty;
+	public string subExplanation = string.Empty;
+	public int level;
+	public long price;
+	public float value;
+}
