@@ -92,7 +92,7 @@ public class PlaceGrowPop : MonoBehaviour
                 {
                     infoList = GameManager.Instance.place_1_Dic[i];
                     infoLv = GameManager.Instance.place_1_LevelList[i];
-                    totalValue += infoList[infoLv].value;
+                    totalValue += (long)infoList[infoLv].value;
                 }
                 Debug.Log("식민지 루비 " + totalValue);
                 break;
@@ -102,7 +102,7 @@ public class PlaceGrowPop : MonoBehaviour
                 {
                     infoList = GameManager.Instance.place_2_Dic[i];
                     infoLv = GameManager.Instance.place_2_LevelList[i];
-                    totalValue += infoList[infoLv].value;
+                    totalValue += (long)infoList[infoLv].value;
                 }
                 Debug.Log("식민지 루비 " + totalValue);
                 break;
@@ -112,7 +112,7 @@ public class PlaceGrowPop : MonoBehaviour
                 {
                     infoList = GameManager.Instance.place_3_Dic[i];
                     infoLv = GameManager.Instance.place_3_LevelList[i];
-                    totalValue += infoList[infoLv].value;
+                    totalValue += (long)infoList[infoLv].value;
                 }
                 Debug.Log("식민지 루비 " + totalValue);
                 break;
@@ -122,7 +122,7 @@ public class PlaceGrowPop : MonoBehaviour
                 {
                     infoList = GameManager.Instance.place_4_Dic[i];
                     infoLv = GameManager.Instance.place_4_LevelList[i];
-                    totalValue += infoList[infoLv].value;
+                    totalValue += (long)infoList[infoLv].value;
                 }
                 Debug.Log("식민지 루비 " + totalValue);
                 break;
@@ -132,7 +132,7 @@ public class PlaceGrowPop : MonoBehaviour
                 {
                     infoList = GameManager.Instance.place_5_Dic[i];
                     infoLv = GameManager.Instance.place_5_LevelList[i];
-                    totalValue += infoList[infoLv].value;
+                    totalValue += (long)infoList[infoLv].value;
                 }
                 Debug.Log("식민지 루비 " + totalValue);
                 break;
@@ -142,7 +142,7 @@ public class PlaceGrowPop : MonoBehaviour
                 {
                     infoList = GameManager.Instance.place_6_Dic[i];
                     infoLv = GameManager.Instance.place_6_LevelList[i];
-                    totalValue += infoList[infoLv].value;
+                    totalValue += (long)infoList[infoLv].value;
                 }
                 Debug.Log("식민지 루비 " + totalValue);
                 break;
@@ -152,7 +152,7 @@ public class PlaceGrowPop : MonoBehaviour
                 {
                     infoList = GameManager.Instance.place_7_Dic[i];
                     infoLv = GameManager.Instance.place_7_LevelList[i];
-                    totalValue += infoList[infoLv].value;
+                    totalValue += (long)infoList[infoLv].value;
                 }
                 Debug.Log("식민지 루비 " + totalValue);
                 break;
@@ -162,7 +162,7 @@ public class PlaceGrowPop : MonoBehaviour
                 {
                     infoList = GameManager.Instance.place_8_Dic[i];
                     infoLv = GameManager.Instance.place_8_LevelList[i];
-                    totalValue += infoList[infoLv].value;
+                    totalValue += (long)infoList[infoLv].value;
                 }
                 Debug.Log("식민지 루비 " + totalValue);
                 break;
@@ -172,7 +172,7 @@ public class PlaceGrowPop : MonoBehaviour
                 {
                     infoList = GameManager.Instance.place_9_Dic[i];
                     infoLv = GameManager.Instance.place_9_LevelList[i];
-                    totalValue += infoList[infoLv].value;
+                    totalValue += (long)infoList[infoLv].value;
                 }
                 Debug.Log("식민지 루비 " + totalValue);
                 break;

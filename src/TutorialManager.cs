@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// 튜토리얼 관리자 : GameManager 필드로만 쓰이고, 사용하는 멤버는 없음
+public class TutorialManager : MonoBehaviour
+{
+}
