@@ -32,6 +32,12 @@ namespace Game.Tests
 			return shown;
 		}
 
+		/// <summary>Taps through the seven intro lines (time runs at 1% until then).</summary>
+		public void SkipIntro()
+		{
+			for (int i = 0; i < 7; i++) Assert.Equal("", Run("tap GameIntro.IntroBackSpriteBtn"));
+		}
+
 		/// <summary>No exception was logged: the job ran as the engine would run it.</summary>
 		public void Clean()
 		{

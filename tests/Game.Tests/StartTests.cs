@@ -21,6 +21,7 @@ namespace Game.Tests
 			Assert.Equal(1, gm.productionLevelList[0]);
 			Assert.Equal(0, gm.productionLevelList[1]);
 			Assert.False(gm.PanelNetWarkChk.activeSelf);
+			s.SkipIntro();
 			s.Run("wait 900");
 			s.Clean();
 		}
