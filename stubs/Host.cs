@@ -10,7 +10,10 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		internal class PendingInvoke { public MonoBehaviour owner; public string methodName; public float at; }
+		internal class PendingInvoke { public MonoBehaviour owner; public string methodName; public double at; }
+
+		// The scaled clock in double precision, so that waits end on the frame they are due (Time.time is its float).
+		internal static double clock;
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -34,7 +37,6 @@ namespace UnityEngine
 		public static int exceptions;
 		public static readonly List<string> lastExceptions = new List<string>();
 
-		public static float time { get { return Time.time; } }
 		public static IEnumerable<GameObject> Objects { get { return objects; } }
 
 		/// <summary>Forgets the scene and the clock, for a new start in the same process.</summary>
@@ -42,7 +44,7 @@ namespace UnityEngine
 		{
 			objects.Clear(); behaviours.Clear(); live.Clear(); colliders.Clear(); coroutines.Clear(); invokes.Clear(); keysDown.Clear();
 			loaded = false; frame = 0; exceptions = 0; lastExceptions.Clear();
-			Time.time = 0; Time.timeScale = 1f; Time.deltaTime = 0; Time.unscaledDeltaTime = 0;
+			clock = 0; Time.time = 0; Time.timeScale = 1f; Time.deltaTime = 0; Time.unscaledDeltaTime = 0;
 			Random.rng = new System.Random(seed);
 			Social.reported.Clear();
 		}
@@ -68,7 +70,8 @@ namespace UnityEngine
 			frame++;
 			Time.unscaledDeltaTime = dt;
 			Time.deltaTime = dt * Time.timeScale;
-			Time.time += Time.deltaTime;
+			clock += (double)dt * Time.timeScale;
+			Time.time = (float)clock;
 
 			live.RemoveAll(mb => !mb.listed);
 			MonoBehaviour[] all = live.ToArray();
@@ -87,11 +90,11 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in all) if (mb.started && mb.listed) Call(mb, "Update");
 
 			foreach (Coroutine c in coroutines.ToArray())
-				if (!c.done && c.resumeFrame < frame && c.resumeAt <= Time.time + 1e-5f) Step(c);
+				if (!c.done && c.resumeFrame < frame && c.resumeAt <= clock + 1e-6) Step(c);
 			coroutines.RemoveAll(c => c.done);
 
 			foreach (PendingInvoke inv in invokes.ToArray())
-				if (inv.at <= Time.time + 1e-5f)
+				if (inv.at <= clock + 1e-6)
 				{
 					invokes.Remove(inv);
 					if (inv.owner.destroyed) continue;
@@ -180,7 +183,7 @@ namespace UnityEngine
 			Guard(() => more = c.routine.MoveNext());
 			if (!more || c.done) { c.done = true; return; }
 			WaitForSeconds wait = c.routine.Current as WaitForSeconds;
-			c.resumeAt = wait == null ? 0 : Time.time + wait.seconds;
+			c.resumeAt = wait == null ? 0 : clock + wait.seconds;
 			c.resumeFrame = frame;
 		}
 

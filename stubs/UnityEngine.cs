@@ -139,7 +139,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal string methodName;
 		internal IEnumerator routine;
-		internal float resumeAt;
+		internal double resumeAt;
 		internal int resumeFrame;
 		internal bool done;
 	}
@@ -173,7 +173,7 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time)
 		{
-			Host.invokes.Add(new Host.PendingInvoke { owner = this, methodName = methodName, at = Time.time + time });
+			Host.invokes.Add(new Host.PendingInvoke { owner = this, methodName = methodName, at = Host.clock + time });
 		}
 	}
 
