@@ -80,11 +80,11 @@ public class BuyChkAction : MonoBehaviour {
 			
 			// 프로덕션 건물 - 드론
 			{
-				// The drone check writes the same Label1 as the building check above, so its
-				// result replaces the building result on each pass.
+				// The drone check shares Label1 with the building check above, so it starts from
+				// that result and the marker stays on while either group has an affordable upgrade.
 				List<ProductionDronInfo> tempList = new List<ProductionDronInfo>() ;
 				int tempLevel = 0 ;
-				bool flag = false ;			
+				bool flag = Label1.activeSelf ;			
 				
 				
 				
@@ -165,7 +165,7 @@ public class BuyChkAction : MonoBehaviour {
 			{
 				List<ResearchTravelInfo> tempList = new List<ResearchTravelInfo>() ;
 				int tempLevel = 0 ;
-				bool flag = false ;			
+				bool flag = Label2.activeSelf ; // Label2 also shows the research check above
 				
 				for(int i = 0; i < GameManager.Instance.researchTravelDic.Count; i++)
 				{

@@ -76,7 +76,7 @@ public class RandomRubyMachineManager : MonoBehaviour {
                     randomRubyPopBtn.SetActive(true);
                 }
                 // After this the coroutine does not resume, so the button stays shown until
-                // TimerAction is called again.
+                // RollingResultPop.RollBtn calls TimerAction again once the reward is taken.
                 StopCoroutine("TimerActionCoru");
             }
         }
