@@ -173,10 +173,10 @@ public class FactorySkillUpPop : MonoBehaviour {
 		textData = GameManager.Instance.textData;
 		List<BuildInfo> tempList = new List<BuildInfo> ();
 		tempList = GameManager.Instance.buildDic [buildNum];
-		// At max level this returns without setting a colour, so the button keeps its previous
-		// tint.
+		// At max level the button is greyed, as in the other skill-up popups.
 		if(tempList[buildLevel].level >= 100)
 		{
+			Background.color = Color.gray;
 			return;
 		}
 		if (GameManager.Instance.gameInfo.dia < tempList [buildLevel+1].price) {
