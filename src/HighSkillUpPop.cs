@@ -23,10 +23,9 @@ public class HighSkillUpPop : MonoBehaviour {
 	public UISprite Background;
 	
 	
-	void Start()
+	void OnEnable()
 	{
-		// Started once in Start, so the polling keeps the lifetime of the first activation rather
-		// than each opening.
+		// Restarted on each opening (a closed popup's coroutines stop), keeping a single polling loop.
 		StopCoroutine ("DiaChkCoru");
 		StartCoroutine ("DiaChkCoru");
 	}
