@@ -40,7 +40,7 @@ public class BuildAirCar : MonoBehaviour
 		List<int> NumList = new List<int>();
 
 		// Only built plots (level above zero) other than the last destination are candidates; if
-		// none qualify, NumList is empty and NumList[0] throws.
+		// none qualify (the car company stands alone), it hops on its home plot.
 		for (int i = 0; i < GameManager.Instance.buildSlotDataList.Count; i++) {
 			if (GameManager.Instance.buildSlotDataList [i].level == 0) {
 				continue;
@@ -51,6 +51,8 @@ public class BuildAirCar : MonoBehaviour
 
 			NumList.Add (i);
 		}
+		if (NumList.Count == 0)
+			NumList.Add (slotNum);
 
 		int tempNum = Random.Range (0, NumList.Count);
 
