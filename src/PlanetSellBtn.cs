@@ -104,7 +104,7 @@ public class PlanetSellBtn : MonoBehaviour
             //돈 플러스
             GameManager.Instance.gameInfo.ruby += planetInfo.systemPlanetPrice;
             GameManager.Instance.resourceChk.ViewInfo();
-            GameManager.Instance.resourceChk.DiaTween();
+            GameManager.Instance.resourceChk.RubyTween();
 
             Debug.Log(GameManager.Instance.tempPlanetInfoList[popSlotNum].BuyChk);
 
