@@ -77,6 +77,8 @@ namespace Play
 			GameObject button = Scene.buttons.TryGetValue(type.Name + "." + m.Name, out GameObject b) ? b : c.gameObject;
 			if (Scene.childButtons.TryGetValue(type.Name + "." + m.Name, out string child)) button = c.transform.Find(child)?.gameObject;
 			if (button == null || !button.activeInHierarchy) return type.Name + " " + index + " is not on screen";
+			if (Scene.covers.TryGetValue(type.Name + "." + m.Name, out string cover) && c.transform.Find(cover)?.gameObject.activeInHierarchy == true)
+				return type.Name + " " + index + " is locked";
 			Collider hit = button.GetComponent<Collider>();
 			if (hit != null && !hit.enabled) return type.Name + " " + index + " does not take taps now";
 			object[] args = m.GetParameters().Length == 1 ? new object[] { arg ?? 0 } : null;

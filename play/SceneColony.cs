@@ -11,6 +11,9 @@ namespace Play
 			GameObject panel = named["PanelPlace"];
 			PlaceManager place = Comp<PlaceManager>("PlaceManager", named["UI"]);
 			PlanetManager planet = Comp<PlanetManager>("PlanetManager", named["UI"]);
+			// their title and income lines sit on the colony panel
+			CoreLabels(place, panel);
+			CoreLabels(planet, panel);
 			// colony map: 9 slots and 9 views (8 buildings each), both tagged Place in disjoint subtrees
 			place.PlacePop = Obj("PlacePop", panel);
 			place.ScrollViewPlace = Obj("ScrollViewPlace", panel);
@@ -41,7 +44,14 @@ namespace Play
 			PlanetUpgradePop upgrade = Add<PlanetUpgradePop>(planet.UpgradePop);
 			upgrade.GridSlot = Obj("GridSlot", planet.UpgradePop);
 			GameObject grid = Obj("Grid", upgrade.GridSlot);
-			for (int i = 0; i < 4; i++) Comp<PlanetUpgradeSlot>("UpgradeSlot" + (i + 1), grid, true, "Slot").slotNum = i;
+			for (int i = 0; i < 4; i++)
+			{
+				PlanetUpgradeSlot step = Comp<PlanetUpgradeSlot>("UpgradeSlot" + (i + 1), grid, true, "Slot");
+				step.slotNum = i;
+				// the lock sits in front of the row's button: while it shows, the step cannot be tapped
+				step.lockObj = Art("lockObj", step.gameObject, false);
+			}
+			covers["PlanetUpgradeSlot.BuyBtn"] = "lockObj";
 			upgrade.BtnSellSlot = Obj("BtnSellSlot", grid);
 			Add<PlanetSellBtn>(upgrade.BtnSellSlot);
 			planet.SellComplete = Obj("SellComplete", planet.PlanetPop, null, false);

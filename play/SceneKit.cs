@@ -22,11 +22,15 @@ namespace Play
 		/// <summary>Handlers whose button is a child (by name) of their component's object, one per copy (e.g. per plot).</summary>
 		public static readonly Dictionary<string, string> childButtons = new Dictionary<string, string>();
 
+		/// <summary>Handlers whose button a child (by name) covers while it is on screen (a lock in front catches the tap).</summary>
+		public static readonly Dictionary<string, string> covers = new Dictionary<string, string>();
+
 		public static GameObject Build()
 		{
 			named.Clear();
 			buttons.Clear();
 			childButtons.Clear();
+			covers.Clear();
 			BuildCore();
 			BuildProduction();
 			BuildBuilding();
