@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -169,18 +170,24 @@ namespace Game.Tests
 			Session s = Open();
 			s.info.ruby = 960;
 			s.Run("tap PlanetBtn.ActiveBtn 5", "tap PlanetBuyPop.BuyBtn");
+			int seen = s.log.Count;
 			s.Run("wait 400");
 			Assert.Equal(960, s.gm.planetInfoList[5].systemPlanetPrice);
+			Assert.DoesNotContain(s.log.Skip(seen), l => l.StartsWith("행성 시세 변동값"));
+			seen = s.log.Count;
 			s.Run("tap PlanetUpgradePop.DisableObj", "wait 600");
 			long drift = s.gm.planetInfoList[5].systemPlanetPrice - 960;
-			// steps of 1% (9), from -3 to +4 steps each 120-179 s
-			Assert.NotEqual(0, drift);
-			Assert.Equal(0, drift % 9);
-			Assert.InRange(drift, -5 * 27, 5 * 36);
+			// 3 to 5 drifts (every 120-179 s), each of -3 to +4 steps of 1% (9)
+			long[] steps = s.log.Skip(seen).Where(l => l.StartsWith("행성 시세 변동값")).Select(l => long.Parse(l.Substring(10))).ToArray();
+			Assert.InRange(steps.Length, 3, 5);
+			Assert.Equal(steps.Sum(), drift);
+			Assert.All(steps, v => Assert.InRange(v, -27, 36));
+			Assert.All(steps, v => Assert.Equal(0, v % 9));
 			Assert.Equal(960, s.gm.planetInfoList[5].myPlanetPrice);
 			Assert.Equal(0, s.gm.planetInfoList[4].systemPlanetPrice);
+			s.gm.planetInfoList[5].systemPlanetPrice = 987;
 			s.Run("tap PlanetBtn.ActiveBtn 5");
-			Assert.Contains("LabelInfoCal: Change " + drift.ToString("n0"), s.Run("show UpgradePop"));
+			Assert.Contains("LabelInfoCal: Change 27", s.Run("show UpgradePop"));
 			s.Clean();
 		}
 	}
