@@ -1228,6 +1228,7 @@ public class GameManager : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.L))
         {
             GameLoad();
+            instance.resourceChk.ViewInfo();
         }
 
         // Adds 5 to the current experience, then lets exp update the bar from the new value.
