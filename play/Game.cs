@@ -76,9 +76,11 @@ namespace Play
 			if (m == null) return "no such handler: " + handler;
 			GameObject button = Scene.buttons.TryGetValue(type.Name + "." + m.Name, out GameObject b) ? b : c.gameObject;
 			if (Scene.childButtons.TryGetValue(type.Name + "." + m.Name, out string child)) button = c.transform.Find(child)?.gameObject;
+			if (Scene.anyButtons.TryGetValue(type.Name + "." + m.Name, out List<GameObject> any)) button = any.Find(g => g.activeInHierarchy);
 			if (button == null || !button.activeInHierarchy) return type.Name + " " + index + " is not on screen";
 			Collider hit = button.GetComponent<Collider>();
 			if (hit != null && !hit.enabled) return type.Name + " " + index + " does not take taps now";
+			if (Scene.covers.TryGetValue(type.Name + "." + m.Name, out GameObject cover) && cover.activeInHierarchy) return type.Name + " " + index + " is under " + cover.name;
 			object[] args = m.GetParameters().Length == 1 ? new object[] { arg ?? 0 } : null;
 			Host.Guard(() => m.Invoke(c, args));
 			// A tap takes a frame: what it opened starts before the next tap.

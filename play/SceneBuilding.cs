@@ -77,6 +77,7 @@ namespace Play
 			foreach (string h in new[] { "GiveDiaPopActive", "GetDiaPopActive", "GetCapitalPopActive", "GiveCapitalPopActive" }) buttons["BuildBankPop." + h] = bank.BankFirstPop;
 			buttons["BuildBankPop.FirstPopActive"] = buttons["BuildBankPop.DisableBankPop"] = buttons["BuildBankPop.DisablePop"] = bank.BankPop;
 			buttons["BuildBankPop.UpgradeBtn"] = bank.CapitalLock;
+			covers["BuildBankPop.GetCapitalPopActive"] = covers["BuildBankPop.GiveCapitalPopActive"] = bank.CapitalLock;
 
 			// stock market: manager (active, registers in Start), its panel with one Slot row per stockData row, buy and sell sub-popups
 			BuildStockPop stock = Comp<BuildStockPop>("BuildStockPop", ui);
@@ -125,8 +126,8 @@ namespace Play
 			// bank and stock: BankBtn / StockBtn with the wait and open timers
 			Add<BuildBankAction>(b[3]).waitTime = 100;
 			Add<BuildStockAction>(b[4]).waitTime = 100;
-			TimerBtn(b[3], "BankBtn");
-			TimerBtn(b[4], "StockBtn");
+			AnyButton("BuildBankPop.AcitiveBankPop", TimerBtn(b[3], "BankBtn"));
+			AnyButton("BuildStockPop.AcitiveStockPop", TimerBtn(b[4], "StockBtn"));
 			// car company: 10 airships (Car) under AirCars
 			BuildAirCarAction cars = Add<BuildAirCarAction>(b[5]);
 			cars.AirCars = Obj("AirCars", b[5]);
@@ -166,13 +167,21 @@ namespace Play
 			return eff;
 		}
 
-		/// <summary>The bank's or stock company's button: WaitBtn (countdown) and OpenBtn (trading window).</summary>
-		static void TimerBtn(GameObject building, string name)
+		/// <summary>The bank's or stock company's button: WaitBtn (countdown) and OpenBtn (trading window, opens the popup).</summary>
+		static GameObject TimerBtn(GameObject building, string name)
 		{
 			GameObject btn = Obj(name, building);
 			GameObject wait = Art("WaitBtn", btn), open = Art("OpenBtn", btn, false);
 			foreach (string s in new[] { "SpriteValue", "LabelText", "LabelValue" }) Art(s, wait);
 			foreach (string s in new[] { "SpriteValue", "Labelname", "LabelText", "LabelValue" }) Art(s, open);
+			return open;
+		}
+
+		/// <summary>Adds one more button of a handler whose button sits on several objects.</summary>
+		static void AnyButton(string handler, GameObject button)
+		{
+			if (!anyButtons.ContainsKey(handler)) anyButtons[handler] = new System.Collections.Generic.List<GameObject>();
+			anyButtons[handler].Add(button);
 		}
 
 		/// <summary>Gives a manager's unset labels (all, or the named ones) placeholders on the panel they are shown on.</summary>

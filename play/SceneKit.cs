@@ -22,11 +22,19 @@ namespace Play
 		/// <summary>Handlers whose button is a child (by name) of their component's object, one per copy (e.g. per plot).</summary>
 		public static readonly Dictionary<string, string> childButtons = new Dictionary<string, string>();
 
+		/// <summary>Handlers whose button sits on several objects (e.g. one per plot): a tap reaches them while any is on screen.</summary>
+		public static readonly Dictionary<string, List<GameObject>> anyButtons = new Dictionary<string, List<GameObject>>();
+
+		/// <summary>Handlers whose button lies under an overlay (e.g. a lock): refused while the overlay is on screen.</summary>
+		public static readonly Dictionary<string, GameObject> covers = new Dictionary<string, GameObject>();
+
 		public static GameObject Build()
 		{
 			named.Clear();
 			buttons.Clear();
 			childButtons.Clear();
+			anyButtons.Clear();
+			covers.Clear();
 			BuildCore();
 			BuildProduction();
 			BuildBuilding();
