@@ -124,8 +124,8 @@ public class BuildStockAction : MonoBehaviour
 				{
 					OpenBtn.SetActive(false);
 				}
-				// At market close the bank popup is closed too.
-				GameManager.Instance.buildBankPop.DisableBankPop();
+				// At market close the stock popup is closed.
+				GameManager.Instance.buildStockPop.DisableStockPop();
 				//기다림 가동
 				StartCoroutine("WaitTimerCoru");
 
