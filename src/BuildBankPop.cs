@@ -380,17 +380,17 @@ public class BuildBankPop : MonoBehaviour {
         GameManager.Instance.resourceChk.ViewInfo();
         GameManager.Instance.resourceChk.DiaTween();
 
-        GameManager.Instance.buildBank.existFlag = true;
+        GameManager.Instance.buildBank.capitalUpgradeFlag = true;
 
         DisableLock();
     }
 
     /// <summary>
-    /// Hides the capital lock only once the bank exists. Otherwise it leaves the lock in place.
+    /// Hides the capital lock only once the unlock is paid. Otherwise it leaves the lock in place.
     /// </summary>
     public void DisableLock()
     {
-        if (GameManager.Instance.buildBank.existFlag == false)
+        if (GameManager.Instance.buildBank.capitalUpgradeFlag == false)
         {
             return;
         }
