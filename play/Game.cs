@@ -76,6 +76,7 @@ namespace Play
 			if (m == null) return "no such handler: " + handler;
 			GameObject button = Scene.buttons.TryGetValue(type.Name + "." + m.Name, out GameObject b) ? b : c.gameObject;
 			if (Scene.childButtons.TryGetValue(type.Name + "." + m.Name, out string child)) button = c.transform.Find(child)?.gameObject;
+			if (Scene.anyButtons.TryGetValue(type.Name + "." + m.Name, out List<GameObject> any)) button = any.Find(g => g.activeInHierarchy);
 			if (button == null || !button.activeInHierarchy) return type.Name + " " + index + " is not on screen";
 			if (Scene.covers.TryGetValue(type.Name + "." + m.Name, out string cover) && c.transform.Find(cover)?.gameObject.activeInHierarchy == true)
 				return type.Name + " " + index + " is locked";

@@ -22,7 +22,11 @@ namespace Play
 		/// <summary>Handlers whose button is a child (by name) of their component's object, one per copy (e.g. per plot).</summary>
 		public static readonly Dictionary<string, string> childButtons = new Dictionary<string, string>();
 
-		/// <summary>Handlers whose button a child (by name) covers while it is on screen (a lock in front catches the tap).</summary>
+		/// <summary>Handlers whose button sits on several objects (e.g. one per plot): a tap reaches them while any is on screen.</summary>
+		public static readonly Dictionary<string, List<GameObject>> anyButtons = new Dictionary<string, List<GameObject>>();
+
+		/// <summary>Handlers whose button a child (by path under their component's object) covers while it is on screen
+		/// (a lock in front catches the tap).</summary>
 		public static readonly Dictionary<string, string> covers = new Dictionary<string, string>();
 
 		public static GameObject Build()
@@ -30,6 +34,7 @@ namespace Play
 			named.Clear();
 			buttons.Clear();
 			childButtons.Clear();
+			anyButtons.Clear();
 			covers.Clear();
 			BuildCore();
 			BuildProduction();
