@@ -97,9 +97,8 @@ public class ResearchSlot : MonoBehaviour
 
 			case 3:     //---> 건물 건설 속도
 
-				// This research shows the shared text 20 before both the current and next values,
-				// and the second line reuses text 17 rather than 19.
-				if (level < maxLavel) LabelValue.text = textData.Texts[17].text + " " + textData.Texts[20].text + " " + nowInfoList[level].value + "\n" + textData.Texts[17].text + " " + textData.Texts[20].text + " " + nowInfoList[level + 1].value;
+				// This research shows the shared text 20 before both the current and next values.
+				if (level < maxLavel) LabelValue.text = textData.Texts[17].text + " " + textData.Texts[20].text + " " + nowInfoList[level].value + "\n" + textData.Texts[19].text + " " + textData.Texts[20].text + " " + nowInfoList[level + 1].value;
 				else LabelValue.text = textData.Texts[20].text + " " + nowInfoList[level].value;
 
 				break;

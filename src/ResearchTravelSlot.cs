@@ -87,7 +87,7 @@ public class ResearchTravelSlot : MonoBehaviour
 
             case 2:     //---> 방문자 이동 속도
 			
-				if (level < maxLavel) LabelValue.text = textData.Texts[17].text + " " + textData.Texts[20].text + " " + nowInfoList[level].value + "\n" + textData.Texts[17].text + " " + textData.Texts[20].text + " " + nowInfoList[level + 1].value;
+				if (level < maxLavel) LabelValue.text = textData.Texts[17].text + " " + textData.Texts[20].text + " " + nowInfoList[level].value + "\n" + textData.Texts[19].text + " " + textData.Texts[20].text + " " + nowInfoList[level + 1].value;
 				else LabelValue.text = textData.Texts[20].text + " " + nowInfoList[level].value;
                 break;
 
@@ -176,5 +176,8 @@ public class ResearchTravelSlot : MonoBehaviour
         GameManager.Instance.resourceChk.DiaTween();
 
         GameManager.Instance.researchTravelManager.ActiveUpgradeViewEff(slotNum);
+
+        //---> 방문자 수 증가시 방문자 출입
+        if (slotNum == 0) GameManager.Instance.researchTravelManager.StartCoroutine("TouristCoru");
     }
 }
