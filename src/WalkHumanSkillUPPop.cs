@@ -455,8 +455,8 @@ public class WalkHumanSkillUPPop : MonoBehaviour
 
     /// <summary>
     /// Floors the price by digit count. A 4-digit price keeps 3 significant digits, a 5-digit one
-    /// keeps 3 (12,345 becomes 12,300), and 6 to 9 digits keep 3. 10 digits keep 4, since they use
-    /// the same divisor as 9. Prices under 1,000 or with more than 10 digits are not changed.
+    /// keeps 3 (12,345 becomes 12,300), and 6 to 10 digits keep 3. Prices under 1,000 or with more
+    /// than 10 digits are not changed.
     /// </summary>
     public long UpPriceCall(long price) // 해당 가격의 자리수를
     {
@@ -500,8 +500,8 @@ public class WalkHumanSkillUPPop : MonoBehaviour
         }
         else if (price.ToString().Length == 10)
         {
-            price /= 1000000;
-            price *= 1000000;
+            price /= 10000000;
+            price *= 10000000;
             Debug.Log("Price " + price.ToString());
         }
 
