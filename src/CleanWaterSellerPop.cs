@@ -85,9 +85,6 @@ public class CleanWaterSellerPop : MonoBehaviour
         // Sells floor(water * srcNum/10) through float math, so very large amounts lose precision.
         float a = water * 0.1f * srcNum;
         waterNum = (long)a;
-        // Price is computed before the srcNum==10 fix-up, so at 100% it may be based on slightly
-        // less water than is sold.
-        price = waterNum * waterPrice;
         LabelNowPer.text = (srcNum * 10).ToString() + "%";
 
         if (srcNum == 10)
@@ -95,6 +92,8 @@ public class CleanWaterSellerPop : MonoBehaviour
             // At 100%, the exact stored amount is sold, so float rounding leaves no remainder.
             waterNum = water;
         }
+        // Price is computed after the srcNum==10 fix-up, so it is based on the water sold.
+        price = waterNum * waterPrice;
 
         if (waterNum > 0)
         {

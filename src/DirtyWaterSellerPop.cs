@@ -85,15 +85,14 @@ public class DirtyWaterSellerPop : MonoBehaviour
         // Sells floor(water * srcNum/10) through float math, so very large amounts lose precision.
         float a = water * 0.1f * srcNum;
         waterNum = (long)a;
-        // At 100%, price is based on the float-truncated amount, while waterNum is then set to the
-        // exact total.
-        price = waterNum * waterPrice;
         LabelNowPer.text = (srcNum * 10).ToString() + "%";
 
         if (srcNum == 10)
         {
             waterNum = water;
         }
+        // Price is computed after the srcNum==10 fix-up, so it is based on the water sold.
+        price = waterNum * waterPrice;
 
         if (waterNum > 0)
         {
