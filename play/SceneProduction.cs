@@ -63,7 +63,9 @@ namespace Play
 				OnEnd(eff.GetComponent<TweenPosition>(), Add<DisableEff>(eff).DisableObj);
 			}
 
-			// 8 workers on the conveyor's path (gems start at its origin and pay past local x -400), 45 px apart, each collider ~20 px wide; the strike sign and skill-up button hold their labels.
+			// 8 workers on the conveyor's path (gems start at its origin and pay past local x -400), 45 px apart, each collider ~20 px wide; the strike sign (tapped to end the strike) and skill-up button hold their labels.
+			childButtons["WalkHumanAction.endStrike"] = "StrikeObj";
+			childButtons["WalkHumanAction.ClickSkillUpBtn"] = "SkillUpBtn";
 			Vector3 belt = new Vector3(200f, -300f, 0f);
 			WalkHumanManager walk = Comp<WalkHumanManager>("WalkHumanManager", panel);
 			walk.WalkHumans = Obj("WalkHumans", walk.gameObject);
