@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 
 namespace Play
@@ -182,14 +181,6 @@ namespace Play
 		{
 			if (!anyButtons.ContainsKey(handler)) anyButtons[handler] = new System.Collections.Generic.List<GameObject>();
 			anyButtons[handler].Add(button);
-		}
-
-		/// <summary>Gives a manager's unset labels (all, or the named ones) placeholders on the panel they are shown on.</summary>
-		static void LabelsUnder(MonoBehaviour mb, GameObject panel, params string[] names)
-		{
-			foreach (FieldInfo f in mb.GetType().GetFields())
-				if (f.FieldType == typeof(UILabel) && f.GetValue(mb) == null && (names.Length == 0 || System.Array.IndexOf(names, f.Name) >= 0))
-					f.SetValue(mb, Art(f.Name, panel).GetComponent<UILabel>());
 		}
 	}
 }

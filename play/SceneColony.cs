@@ -12,8 +12,8 @@ namespace Play
 			PlaceManager place = Comp<PlaceManager>("PlaceManager", named["UI"]);
 			PlanetManager planet = Comp<PlanetManager>("PlanetManager", named["UI"]);
 			// their title and income lines sit on the colony panel
-			CoreLabels(place, panel);
-			CoreLabels(planet, panel);
+			LabelsUnder(place, panel);
+			LabelsUnder(planet, panel);
 			// colony map: 9 slots and 9 views (8 buildings each), both tagged Place in disjoint subtrees
 			place.PlacePop = Obj("PlacePop", panel);
 			place.ScrollViewPlace = Obj("ScrollViewPlace", panel);

@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 
 namespace Play
@@ -65,7 +64,7 @@ namespace Play
 			CooponManager coupon = Comp<CooponManager>("CooponManager", ui);
 			coupon.PanelCooponPop = Obj("PanelCooponPop", sub.PanelPop, "Pop", false);
 			coupon.Input = Comp<UIInput>("Input", coupon.PanelCooponPop);
-			CoreLabels(coupon, coupon.PanelCooponPop);
+			LabelsUnder(coupon, coupon.PanelCooponPop);
 			buttons["CooponManager.InputCodeBtn"] = buttons["CooponManager.DisableObj"] = coupon.PanelCooponPop;
 
 			// ad reward (UnityAds initializes the ad service at start): its labels and the watch button (with the collider the cooldown switches) in the free-rewards popup
@@ -73,7 +72,7 @@ namespace Play
 			Add<UnityAds>(ads.gameObject);
 			ads.ad_Timer = 300;
 			ads.SupplyPop = named["PanelSupply"];
-			CoreLabels(ads, ads.SupplyPop);
+			LabelsUnder(ads, ads.SupplyPop);
 			ads.ButtonBuyBtnObj = Obj("ButtonBuyBtn", ads.SupplyPop);
 			Add<Collider>(ads.ButtonBuyBtnObj);
 			buttons["UnityAds.ShowRewardedVideo"] = ads.ButtonBuyBtnObj;
@@ -86,7 +85,7 @@ namespace Play
 			machine.randomRubyPopBtnLabelText = CoreLabel("randomRubyPopBtnLabelText", machine.randomRubyPopBtn);
 			machine.randomRubyPopBtnLabel = CoreLabel("randomRubyPopBtnLabel", machine.randomRubyPopBtn);
 			machine.TImerObj = Obj("TImerObj", machine.gameObject);
-			CoreLabels(machine, machine.TImerObj);
+			LabelsUnder(machine, machine.TImerObj);
 			machine.RandomRubyMachinePop = Obj("RandomRubyMachinePop", stage, null, false);
 			Add<RandomRubyPop>(machine.RandomRubyMachinePop);
 			machine.ActionPop = Art("ActionPop", machine.RandomRubyMachinePop);
@@ -157,13 +156,6 @@ namespace Play
 			UILabel label = Art(name, parent, active).GetComponent<UILabel>();
 			label.text = text;
 			return label;
-		}
-
-		/// <summary>Places a manager's unset labels inside its popup (the manager itself stays active to run).</summary>
-		static void CoreLabels(MonoBehaviour manager, GameObject pop)
-		{
-			foreach (FieldInfo f in manager.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-				if (f.FieldType == typeof(UILabel) && !(f.GetValue(manager) is UILabel l && l)) f.SetValue(manager, CoreLabel(f.Name, pop));
 		}
 	}
 }

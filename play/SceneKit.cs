@@ -82,6 +82,14 @@ namespace Play
 		/// <summary>Calls the handler when the tween ends, as the scene's OnFinished wiring does.</summary>
 		public static void OnEnd(UITweener tw, EventDelegate.Callback handler) { tw.AddOnFinished(handler); }
 
+		/// <summary>Places a script's unset labels (all, or those named) as art under a panel, where the screen shows them.</summary>
+		static void LabelsUnder(MonoBehaviour owner, GameObject panel, params string[] names)
+		{
+			foreach (FieldInfo f in owner.GetType().GetFields())
+				if (f.FieldType == typeof(UILabel) && f.GetValue(owner) == null && (names.Length == 0 || Array.IndexOf(names, f.Name) >= 0))
+					f.SetValue(owner, Art(f.Name, panel).GetComponent<UILabel>());
+		}
+
 		static readonly Type[] artTypes = { typeof(GameObject), typeof(Transform), typeof(UILabel), typeof(UISprite),
 			typeof(TweenScale), typeof(TweenPosition), typeof(TweenColor), typeof(TweenRotation), typeof(AudioSource), typeof(Animator) };
 

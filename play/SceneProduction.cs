@@ -123,9 +123,7 @@ namespace Play
 			OnEnd(elec.PlusWaterEff.GetComponent<TweenPosition>(), elec.DisablePlusWaterEff);
 
 			// Worker skill-up: the zoom button (menu button 6) zooms the game panel; the popup's upgrade buttons sit in WalkSkillUPPop.
-			GameObject btn6 = null;
-			foreach (GameObject go in Host.Objects)
-				if (go.GetComponent<MainPopAction>() is MainPopAction menu) btn6 = menu.Btn6_Obj;
+			GameObject btn6 = named["Btn6"];
 			btn6.GetComponent<WalkHumanSkillUp>().PanelGame = panel;
 			WalkHumanSkillUPPop skill = Comp<WalkHumanSkillUPPop>("WalkHumanSkillUPPop", ui);
 			skill.Btn6 = btn6;
