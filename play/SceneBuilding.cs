@@ -13,7 +13,6 @@ namespace Play
 			GameObject ui = named["UI"];
 			// the city in the game panel (the tourists' frame; stage scale for the cars' Translate): 13 bridge pieces, 46 plots (Slot), highway with two segments, 4 toll gates and pooled cars (Slot)
 			BuildManager bm = Comp<BuildManager>("BuildManager", named["PanelGame"]);
-			named["BuildManager"] = bm.gameObject;
 			bm.BridgeObj = Obj("BridgeObj", bm.gameObject);
 			for (int i = 0; i < 13; i++) Art("Bridge" + i, bm.BridgeObj, true, "Bridge");
 			bm.BuildObjSlots = Obj("BuildObjSlots", bm.gameObject);
@@ -32,6 +31,11 @@ namespace Play
 			highway.Cars = Obj("Cars", bm.HighWayObj);
 			for (int i = 0; i < 10; i++) Add<BuildHighWayCar>(Add<UISprite>(Obj("Car" + i, highway.Cars, "Slot", false)).gameObject);
 			buttons["BuildManager.DisableBuildSrcSlot"] = bm.CloseBtn;
+			// notices that BuildManager fades out by playing their TweenColor; the "tap the new building" hint starts transparent
+			bm.cantBuildLabel = Notice("cantBuildLabel", bm.gameObject, true).GetComponent<UILabel>();
+			bm.LabelNeedWater = Notice("LabelNeedWater", bm.gameObject, false);
+			bm.LabelEff = Notice("LabelEff", bm.gameObject, true);
+			bm.LabelEff.GetComponent<UILabel>().alpha = 0;
 			buttons["BuildManager.ActiveHighWaySkillPop"] = road;
 
 			// build shop (main popup PanelBuild): 10 building slots (Slot) in the grid, bridge, highway and demolish slots
@@ -156,6 +160,19 @@ namespace Play
 			Obj("NeedWater", plot, null, false);
 			Art("BuildIcon", Obj("ButtonSkillUp", plot));
 			slot.DistroyBtn_Label = Art("DistroyBtn", plot, false).GetComponent<UILabel>();
+		}
+
+		/// <summary>A notice label (no sprite: its TweenColor tints the label) whose TweenColor fades it out.</summary>
+		static GameObject Notice(string name, GameObject parent, bool active)
+		{
+			GameObject notice = Obj(name, parent, null, active);
+			Add<UILabel>(notice);
+			Add<TweenScale>(notice).enabled = false;
+			TweenColor fade = Add<TweenColor>(notice);
+			fade.to = new Color32(255, 255, 255, 0);
+			fade.duration = 2f;
+			fade.enabled = false;
+			return notice;
 		}
 
 		/// <summary>An effect that pops up a number: a tween with a child "Label".</summary>

@@ -24,8 +24,8 @@ namespace Play
 				Add<PlaceAction>(view);
 				for (int b = 0; b < 8; b++) Obj("Build" + (b + 1), view, "BuildObj");
 			}
-			// colony popups: buy, and grow with 8 Slot rows under Grid
-			place.PlacePopObj = Obj("PlacePopObj", panel, null, false);
+			// colony popups (a sub popup: a tab switch leaves it open): buy, and grow with 8 Slot rows under Grid
+			place.PlacePopObj = Obj("PlacePopObj", named["PanelPop"], "Pop", false);
 			place.BuyPlace = Art("BuyPlace", place.PlacePopObj, false);
 			Add<PlaceBuyPop>(place.BuyPlace);
 			place.GrowPlace = Art("GrowPlace", place.PlacePopObj, false);

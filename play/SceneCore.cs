@@ -8,11 +8,9 @@ namespace Play
 		static void BuildCore()
 		{
 			GameObject gm = Obj("GameManager", null);
-			named["GameManager"] = gm;
 			GameManager manager = Add<GameManager>(gm);
 			Add<GameSaveLoad>(gm);
 			manager.DataManager = Obj("DataManager", null);
-			named["DataManager"] = manager.DataManager;
 			GameObject data = manager.DataManager;
 			Add<TextData>(data); Add<WalkHumanData>(data); Add<ProductionData>(data); Add<ResearchData>(data);
 			Add<BuildBridgeData>(data); Add<BuildData>(data); Add<BuildHighWayData>(data); Add<StockData>(data);

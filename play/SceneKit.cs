@@ -29,7 +29,7 @@ namespace Play
 		/// (a lock in front catches the tap).</summary>
 		public static readonly Dictionary<string, string> covers = new Dictionary<string, string>();
 
-		public static GameObject Build()
+		public static void Build()
 		{
 			named.Clear();
 			buttons.Clear();
@@ -41,7 +41,6 @@ namespace Play
 			BuildBuilding();
 			BuildColony();
 			FillBlanks();
-			return named["GameManager"];
 		}
 
 		public static GameObject Obj(string name, GameObject parent, string tag = null, bool active = true)

@@ -11,12 +11,14 @@ namespace Play
 			GameObject ui = named["UI"], stage = named["Stage"], play = named["PlayManager"];
 			const int workers = 8;
 
-			// Research manager and CreateWaterChk on PlayManager, in that order (CreateWaterChk.Start reads the research manager); 3 storage bars; the water carriers' list is the serialized empty one.
+			// Research manager and CreateWaterChk on PlayManager, in that order (CreateWaterChk.Start reads the research manager); 3 storage bars at the base height DirtyWaterStorageChk sizes from (44, inner 44 - 23); the water carriers' list is the serialized empty one.
 			ResearchPopManager research = Add<ResearchPopManager>(play);
 			for (int i = 0; i < 3; i++)
 			{
 				research.SpriteElecSub.Add(Art("SpriteElecSub" + i, play, false));
 				research.SpriteElecValueSub.Add(Art("SpriteElecValueSub" + i, play, false));
+				research.SpriteElecSub[i].GetComponent<UISprite>().height = 44;
+				research.SpriteElecValueSub[i].GetComponent<UISprite>().height = 21;
 			}
 			CreateWaterChk water = Add<CreateWaterChk>(play);
 			water.waterMoveList = new List<GameObject>();

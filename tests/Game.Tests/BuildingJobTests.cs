@@ -279,6 +279,8 @@ namespace Game.Tests
 			Assert.False(s.info.noBuildNeedWaterFlag);
 			Assert.InRange(s.info.nowWater, 90, 100);
 			Assert.False(Plot(s, 0).noWaterEff.activeSelf);
+			s.Run("wait 2");                            // the notice fades out
+			Assert.DoesNotContain("Not enough water", s.Run("show BuildManager"));
 			s.Clean();
 		}
 

@@ -29,6 +29,8 @@ namespace Game.Tests
 			Assert.Equal(1, s.gm.placeBuyList[1].level);
 			Assert.Equal(40, s.info.ruby);
 			Assert.DoesNotContain("Not owned", s.Run("show Place2"));
+			// a tab switch leaves the grow popup open on its colony
+			s.Run("tap MainPopAction.ActiveMainPop 0 0", "tap MainPopAction.ActiveMainPop 0 3");
 			// the grow popup: one row per building of colony 2, the next level's price
 			string grow = s.Run("show GrowPlace");
 			Assert.Contains("LabelTitle: Colony 2", grow);

@@ -214,7 +214,8 @@ namespace Game.Tests
 		{
 			Session s = new Session();
 			s.SkipIntro();
-			s.Run("wait 5", "tap PauseManager.ActivePausePop");
+			// opened before CooponManager's 3 s label delay ends
+			s.Run("wait 1", "tap PauseManager.ActivePausePop");
 			Assert.True(s.gm.pauseManager.PanelPausePop.activeSelf);
 			s.Run("tap CooponManager.ActiveObj");
 			Assert.False(s.gm.pauseManager.PanelPausePop.activeSelf);
