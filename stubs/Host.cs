@@ -219,8 +219,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Guard(Action action) { Guard(() => { action(); return null; }); }
-
 		internal static void Print(string line) { output?.Invoke(line); }
 	}
 }
