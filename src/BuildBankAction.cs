@@ -112,6 +112,7 @@ public class BuildBankAction : MonoBehaviour
 		float tradeTime = 100.0f;
 
 		GameManager.Instance.buildBankPop.tradeTime = tradeTime;
+		GameManager.Instance.buildBankPop.bankTime = bankTime;
 
 		while (true) {
 			bank_LabelValue.text = (tradeTime - bankTime).ToString () + textData.Texts [3].text;

@@ -206,6 +206,8 @@ public class BuildBankPop : MonoBehaviour {
                 }
                
                 ViewInterest_Capital();
+                ViewBankInfo();
+                ViewCapitalInfo();
             }
         }
     }

@@ -148,9 +148,9 @@ public class BuildGetCapitalDia : MonoBehaviour {
 		if( getDia == 0 )
 			return ;
 
-		// If the balance dropped since selection, the amount is recomputed from the current
-		// balance.
-		if( GameManager.Instance.gameInfo.dia < getDia )
+		// If the balance dropped below what the selection needs (the limit is ten times dia), the
+		// amount is recomputed from the current balance.
+		if( GameManager.Instance.gameInfo.dia * 10 < getDia )
 		{
 			getDia = CalSrcPer(srcNum);
 		}

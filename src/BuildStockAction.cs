@@ -106,6 +106,7 @@ public class BuildStockAction : MonoBehaviour
 		float tradeTime = 100f;
 
 		GameManager.Instance.buildStockPop.tradeTime = tradeTime;
+		GameManager.Instance.buildStockPop.stockTime = stockTime;
 		while (true)
 		{
 			Stock_LabelValue.text = (tradeTime - stockTime).ToString() + textData.Texts[3].text;

@@ -55,6 +55,7 @@ public class BuildStockSlot : MonoBehaviour
 		{
 			LabelInfo.text = textData.Texts[122].text;
 			LabelInfo.color = Color.white;
+			LabelMyAvgPrice.color = Color.white;
 		}
 		else
 		{

@@ -339,10 +339,13 @@ public class BuildStockSubBuyPop : MonoBehaviour
 			srcNum = GameManager.Instance.gameInfo.dia / currentPrice ;
 			needPrice = srcNum * currentPrice ;
 			
+			// Nothing is left to buy: the order stays open at zero, as an empty order does.
 			if(srcNum <= 0)
 			{
 				srcNum = 0 ;
 				needPrice = 0 ;
+				ViewInfo() ;
+				return ;
 			}
 			
 			Debug.Log("다이아가 변동 되었으므로 다시 계산함 - 필요 금액 : " + needPrice + "     갯수 : " + srcNum) ;
@@ -354,12 +357,10 @@ public class BuildStockSubBuyPop : MonoBehaviour
 		// New average cost is the weighted mean of old holding and new purchase, e.g. 10 at 100
 		// plus 5 at 130 gives (1000 + 650) / 15 = 110.
 		long currentTemp = GameManager.Instance.stockInfoList[slotNum].currentPrice * srcNum ;
-		long saveTemp = GameManager.Instance.stockInfoList[slotNum].myStockAvgPrice * GameManager.Instance.stockInfoList[slotNum].myStockCount ;
+		long saveTemp = (long)GameManager.Instance.stockInfoList[slotNum].myStockAvgPrice * GameManager.Instance.stockInfoList[slotNum].myStockCount ;
 		
 		long count = srcNum + GameManager.Instance.stockInfoList[slotNum].myStockCount ;
 		
-		// If the balance clamp above left srcNum at zero with no shares held, count is zero here
-		// and this division throws.
 		long avgPrice = (currentTemp + saveTemp) / count ;
 		
 		Debug.Log("currentTemp " + currentTemp) ;

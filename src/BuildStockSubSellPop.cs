@@ -199,10 +199,8 @@ public class BuildStockSubSellPop : MonoBehaviour
 	public long TempNumCall(int per)
 	{
 		long myStockCount = GameManager.Instance.stockInfoList[slotNum].myStockCount ;							// 가진 주식 정보
-		// Float multiplication then truncation, e.g. 7 shares at 25% gives 1.75, so 1 share.
-		float tempPer = (float)per	* 0.01f ;
-		
-		long tempNum = (long)(myStockCount * tempPer) ;		
+		// Whole shares, rounded down, e.g. 7 shares at 25% gives 1.75, so 1 share.
+		long tempNum = myStockCount * per / 100 ;		
 		
 		return tempNum ;
 	}

@@ -82,6 +82,12 @@ namespace Game.Tests
 			Assert.Contains((capital / 100 * capitalPer).ToString("n0"), bank.LabelBankCapitalEff.GetComponent<UILabel>().text);
 			Assert.InRange(b.interestPer, -5, 5);
 			Assert.InRange(b.capitalPer, 15, 40);
+
+			// the rates drift while the bank is closed, and its rate labels follow
+			interestPer = b.interestPer; capitalPer = b.capitalPer;
+			for (int i = 0; i < 300 && interestPer == b.interestPer && capitalPer == b.capitalPer; i++) s.Run("wait 1");
+			Assert.EndsWith(b.interestPer.ToString("+0;-0;0") + "%[-]", bank.LabelInterestPerValue.text);
+			Assert.Equal("[006600]+" + b.capitalPer + "%[-]", bank.capital_LabelInterestPerValue.text);
 			s.Clean();
 		}
 
@@ -214,6 +220,21 @@ namespace Game.Tests
 			Assert.Equal(1999999999, luna.myStockCount);
 			Assert.Equal(1000000, s.info.dia);
 			Assert.True(buy.LabelMaxCountEff.gameObject.activeSelf);
+
+			// a large holding keeps its weight in the average
+			StockInfo nova = s.gm.stockInfoList[3];
+			nova.myStockCount = 1000000; nova.myStockAvgPrice = 150000; nova.currentPrice = 150000;
+			s.Run("tap BuildStockPop.DisabelStockBuySellPop", "tap BuildStockSlot.GiveSlotNum_BuyPop 3", "tap BuildStockPop.ActiveStockBuyPop", "tap BuildStockSubBuyPop.PlusBtn", "tap BuildStockSubBuyPop.BuyBtn");
+			Assert.Equal(1000001, nova.myStockCount);
+			Assert.Equal(150000, nova.myStockAvgPrice);
+
+			// the dia drops below one share after the count is chosen: nothing is bought
+			StockInfo orbit = s.gm.stockInfoList[2];
+			s.Run("tap BuildStockSlot.GiveSlotNum_BuyPop 2", "tap BuildStockPop.ActiveStockBuyPop", "tap BuildStockSubBuyPop.PlusBtn");
+			s.info.dia = orbit.currentPrice - 1;
+			s.Run("tap BuildStockSubBuyPop.BuyBtn");
+			Assert.Equal(0, orbit.myStockCount);
+			Assert.Equal(orbit.currentPrice - 1, s.info.dia);
 			s.Clean();
 		}
 	}
