@@ -2,6 +2,7 @@ using UnityEngine;
 
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 /// <summary>
 /// Loads the bridge table from a comma-separated resource; each line's first column is the key.
@@ -79,7 +80,7 @@ public class BuildBridgeData : MonoBehaviour
 						price 						= long.Parse(values[3]),
 								
 						
-						value							= float.Parse(values[1])
+						value							= float.Parse(values[1], CultureInfo.InvariantCulture)
 						
 						}) ;	
 		}

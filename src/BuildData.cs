@@ -2,6 +2,7 @@ using UnityEngine;
 
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 /// <summary>
 /// Loads the building table; same format as the other tables, with an extra maxHuman column at
@@ -78,7 +79,7 @@ public class BuildData : MonoBehaviour
 						price 						= long.Parse(values[3]),	
 						level 						= int.Parse(values[2]),
 						
-						value							= float.Parse(values[1])
+						value							= float.Parse(values[1], CultureInfo.InvariantCulture)
 						
 						}) ;	
 		}

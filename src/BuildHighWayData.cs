@@ -2,6 +2,7 @@ using UnityEngine;
 
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 /// <summary>
 /// Loads the highway table; its columns are laid out like the bridge table.
@@ -78,7 +79,7 @@ public class BuildHighWayData : MonoBehaviour
 						price 						= long.Parse(values[3]),
 								
 						
-						value							= float.Parse(values[1])
+						value							= float.Parse(values[1], CultureInfo.InvariantCulture)
 						
 						}) ;	
 		}

@@ -2,6 +2,7 @@ using UnityEngine;
 
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 /// <summary>
 /// Loads the first colony table; here level is column 1 and value column 2, swapped from the
@@ -77,7 +78,7 @@ public class Place1Data : MonoBehaviour
 						price 						= long.Parse(values[3]),
 								
 						
-						value							= float.Parse(values[2])
+						value							= float.Parse(values[2], CultureInfo.InvariantCulture)
 						
 						}) ;	
 		}

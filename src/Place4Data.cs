@@ -3,6 +3,7 @@ using UnityEngine;
 using DG.Tweening;
 using System.IO; // 파일 읽기
 using System.Text.RegularExpressions; // 텍스트 표현 형식
+using System.Globalization;
 
 /// <summary>
 /// Loads one place table from a comma-separated resource. Columns are 0 key, 1 level, 2 value, 3
@@ -77,7 +78,7 @@ public class Place4Data : MonoBehaviour
                 explanation = tx[explanationLang],  // 해당 언어 텍스트의 설명
                 level = int.Parse(tx[1]),
                 price =long.Parse( tx[3]),
-                value = float.Parse(tx[2])
+                value = float.Parse(tx[2], CultureInfo.InvariantCulture)
             }) ;
             
         }

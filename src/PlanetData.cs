@@ -3,6 +3,7 @@ using UnityEngine;
 using DG.Tweening;
 using System.IO; // 파일 읽기
 using System.Text.RegularExpressions; // 텍스트 표현 형식
+using System.Globalization;
 
 /// <summary>
 /// Loads planet rows. Columns are 0 key, 1 buy price, 2 buy flag kept as text, 3 to 10
@@ -72,13 +73,13 @@ public class PlanetData : MonoBehaviour
                 name = tx[titleLang],   // 해당 언어 텍스트의 이름
                 BuyPrice = long.Parse(tx[1]),
                 BuyChk = tx[2],
-                oZonePer = float.Parse(tx[3]),
+                oZonePer = float.Parse(tx[3], CultureInfo.InvariantCulture),
                 oZonePrice = long.Parse(tx[4]),
-                waterPer = float.Parse(tx[5]),
+                waterPer = float.Parse(tx[5], CultureInfo.InvariantCulture),
                 waterPrice = long.Parse(tx[6]),
-                groundPer = float.Parse(tx[7]),
+                groundPer = float.Parse(tx[7], CultureInfo.InvariantCulture),
                 groundPrice = long.Parse(tx[8]),
-                forestPer = float.Parse(tx[9]),
+                forestPer = float.Parse(tx[9], CultureInfo.InvariantCulture),
                 forestPrice = long.Parse(tx[10]),
                 myPlanetPrice = long.Parse(tx[11]),
                 systemPlanetPrice = long.Parse(tx[12])

@@ -3,6 +3,7 @@ using UnityEngine;
 using DG.Tweening;
 using System.IO; // 파일 읽기
 using System.Text.RegularExpressions; // 텍스트 표현 형식
+using System.Globalization;
 
 /// <summary>
 /// Loads research rows. Columns are 0 key, 1 level, 2 price, 3 value, 4 to 6 Korean texts and 7 to
@@ -76,10 +77,10 @@ public class ResearchData : MonoBehaviour
             {
                 name = tx[titleLang],   // 해당 언어 텍스트의 이름
                 explanation = tx[explanationLang],  // 해당 언어 텍스트의 설명
-                subExplanation = tx[explanationLang],   // 해당 언어 텍스트의 설명
+                subExplanation = tx[subExplanationLang],   // 해당 언어 텍스트의 부설명
                 level = int.Parse(tx[1]),
                 price =long.Parse( tx[2]),
-                value = float.Parse(tx[3])
+                value = float.Parse(tx[3], CultureInfo.InvariantCulture)
             }) ;
             
         }

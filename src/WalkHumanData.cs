@@ -3,6 +3,7 @@ using UnityEngine;
 using DG.Tweening;
 using System.IO; // 파일 읽기
 using System.Text.RegularExpressions; // 텍스트 표현 형식
+using System.Globalization;
 
 /// <summary>
 /// Loads worker rows. Columns 1 to 11 hold level, min, max, critical chance and critical damage
@@ -74,9 +75,9 @@ public class WalkHumanData : MonoBehaviour
                 minPrice = long.Parse(tx[3]),
                 maxValue = long.Parse(tx[4]),
                 maxPrice = long.Parse(tx[5]),
-                criticalPerValue = float.Parse(tx[6]),
+                criticalPerValue = float.Parse(tx[6], CultureInfo.InvariantCulture),
                 criticalPerPrice = long.Parse(tx[7]),
-                criticalDamValue = float.Parse(tx[8]),
+                criticalDamValue = float.Parse(tx[8], CultureInfo.InvariantCulture),
                 criticalDamPrice = long.Parse(tx[9]),
                 nowExp = long.Parse(tx[10]),
                 maxExp = long.Parse(tx[11]),

@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -24,6 +25,16 @@ namespace Game.Tests
 			s.SkipIntro();
 			s.Run("wait 900");
 			s.Clean();
+
+			// a device that writes decimals with a comma reads the tables the same; sub-explanations come from their own (empty) column
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try { gm = new Session().gm; } finally { CultureInfo.CurrentCulture = culture; }
+			Assert.Equal(10.5f, gm.productionDic[1][1].value);
+			Assert.Equal(2.98f, gm.researchDic[3][1].value);
+			Assert.Equal(0.1f, gm.researchTravelDic[2][1].value);
+			Assert.Equal(new[] { "", "", "", "" }, new[] { gm.productionDic[0][1].subExplanation, gm.productionDronDic[0][1].subExplanation,
+				gm.researchDic[0][1].subExplanation, gm.researchTravelDic[0][1].subExplanation });
 		}
 
 		[Fact]
