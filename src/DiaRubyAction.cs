@@ -251,9 +251,8 @@ public class DiaRubyAction : MonoBehaviour
 			// Float Range excludes the max, so truncation lands in min to max-1.
 			int val=(int)Random.Range((float)wInfo.minValue,(float)wInfo.maxValue);
 			
-			// Integer Range excludes 101, giving 0 to 100; zero critical chance still hits on a
-			// roll of 0.
-			int proVal=Random.Range(0,101);
+			// Integer Range excludes 101, giving 1 to 100, so the chance is exact from 0 to 100.
+			int proVal=Random.Range(1,101);
 			
 			if(proVal<=wInfo.criticalPerValue)
 			{

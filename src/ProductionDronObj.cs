@@ -47,10 +47,9 @@ public class ProductionDronObj : MonoBehaviour {
             list = new List<ProductionDronInfo>();
             list = GameManager.Instance.productionDronDic[1];
             level = GameManager.Instance.productionDronLevelList[1];
-            // Speed is read every frame so a speed upgrade takes effect mid-flight. Time.deltaTime
-            // appears here and again in Translate, so the step per frame scales with deltaTime
-            // squared.
-            float speed = Time.deltaTime * list[level].value * 0.7f;
+            // Speed is read every frame so a speed upgrade takes effect mid-flight. It is per second
+            // (the step at the game's 60 fps), and Translate scales it by the frame's time.
+            float speed = list[level].value * 0.7f / 60f;
             
             gameObject.transform.Translate(Vector3.left * Time.deltaTime * speed);
 			// flag switches the loop from outbound to return; it is reset in OnEnable so a
@@ -95,7 +94,7 @@ public class ProductionDronObj : MonoBehaviour {
             list = new List<ProductionDronInfo>();
             list = GameManager.Instance.productionDronDic[1];
             level = GameManager.Instance.productionDronLevelList[1];
-            float speed = Time.deltaTime * list[level].value * 0.7f;
+            float speed = list[level].value * 0.7f / 60f;
             
             gameObject.transform.Translate(Vector3.right * Time.deltaTime * speed);
             

@@ -101,7 +101,7 @@ public class ResearchTravelSlot : MonoBehaviour
             case 4:     //---> 면세점 확률
 			
 				if (level < maxLavel) LabelValue.text = textData.Texts[17].text + " " + nowInfoList[level].value + "%\n" + textData.Texts[19].text + " " + nowInfoList[level + 1].value + "%";
-				else LabelValue.text = nowInfoList[level].value + textData.Texts[18].text + "%";
+				else LabelValue.text = nowInfoList[level].value + "%";
 
                 break;
            

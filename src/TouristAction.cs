@@ -141,9 +141,9 @@ public class TouristAction : MonoBehaviour
         List<ResearchTravelInfo> tempInfo = new List<ResearchTravelInfo>();
         tempInfo = GameManager.Instance.researchTravelDic[3];
         int level = GameManager.Instance.researchTravelLevelList[3];
-        // The range is 0..100 inclusive; the visitor drinks only when the roll exceeds the stay
-        // value, so a value of 100 means it never drinks.
-        int randomNumber = Random.Range(0, 101);
+        // The range is 1..100 inclusive; the visitor drinks only when the roll exceeds the stay
+        // value, so a value of 100 means it never drinks and 0 that it always does.
+        int randomNumber = Random.Range(1, 101);
 
         if (randomNumber > tempInfo[level].value)
         {
@@ -258,8 +258,9 @@ public class TouristAction : MonoBehaviour
         if (gameObject.GetComponent<iTween>())
             iTween.Stop(gameObject);
 
-        // Pending endHuman or WaitHuman calls are not cancelled, so one can still fire during this
-        // delay.
+        // Pending endHuman or WaitHuman calls are cancelled too, so none restarts the walk while it
+        // leaves.
+        CancelInvoke();
         Invoke("LeaveWaitTime", 0.5f);
     }
 
@@ -291,7 +292,7 @@ public class TouristAction : MonoBehaviour
         List<ResearchTravelInfo> tempInfo = new List<ResearchTravelInfo>();
         tempInfo = GameManager.Instance.researchTravelDic[4];
         int level = GameManager.Instance.researchTravelLevelList[4];
-        int randomNumber = Random.Range(0, 101);
+        int randomNumber = Random.Range(1, 101);
 
         //---> 면세점 구매 다이아 지급
         if (randomNumber <= tempInfo[level].value)

@@ -52,21 +52,20 @@ public class WalkHumanAction : MonoBehaviour
     }
     public void OnEnable()
     {
-        // Started by name so OnDisable can stop the later coroutines by name; this 3 second delay
-        // itself is not stopped on disable.
+        // Started by name so OnDisable can stop it and the later coroutines by name.
         StartCoroutine("WaitOnEnableCoru");
     }
     public IEnumerator WaitOnEnableCoru()
     {
         yield return new WaitForSeconds(3f);
         
-        // Both loops start only after the delay, so a worker enabled and disabled within 3 seconds
-        // still starts them once the delay ends.
+        // Both loops start only after the delay; a worker disabled within 3 seconds starts none.
         StartCoroutine("NeedWaterChkCoru");
         StartCoroutine("StrikeChkCoru");    
     }
     public void OnDisable()
     {
+        StopCoroutine("WaitOnEnableCoru");
         StopCoroutine("NeedWaterChkCoru");
         StopCoroutine("StrikeChkCoru");
     }
@@ -234,10 +233,11 @@ public class WalkHumanAction : MonoBehaviour
                     
                     if(strikeFlag == false)
                     {
-                        // With no water, this inner loop polls every second and never returns to
-                        // the outer loop on its own.
+                        // With no water, this inner loop polls every second; it returns to the outer
+                        // loop only when a strike starts.
                         while(true)
                         {
+                            if(strikeFlag) break;
                             if(GameManager.Instance.gameInfo.nowWater > 0)
                             {
                                 Debug.Log("물을 마심 : tempPer "+tempPer+"    list[level].value "+tempProduction[tempLevel].value);
@@ -270,8 +270,8 @@ public class WalkHumanAction : MonoBehaviour
                                 }
                                 
             
-                                // Restarting by name ends this running instance, which is the only
-                                // way out of the polling loop, and begins a fresh timed pass.
+                                // Restarting by name ends this running instance, and with it the
+                                // polling loop, and begins a fresh timed pass.
                                 StopCoroutine("NeedWaterChkCoru");
                                 StartCoroutine("NeedWaterChkCoru");
                             }
@@ -310,8 +310,8 @@ public class WalkHumanAction : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs once per start: after 90 to 120 seconds it either starts a strike or ends; endStrike
-    /// starts it again.
+    /// After 90 to 120 seconds it either starts a strike or checks again; endStrike starts it again
+    /// after a strike.
     /// </summary>
     public IEnumerator StrikeChkCoru()
     {
@@ -354,6 +354,7 @@ public class WalkHumanAction : MonoBehaviour
                 {
                     gameObject.GetComponent<Collider>().enabled = true;
                 }
+                StartCoroutine("StrikeChkCoru");
             }
             
         }

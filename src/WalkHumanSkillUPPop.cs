@@ -314,6 +314,9 @@ public class WalkHumanSkillUPPop : MonoBehaviour
 		else if (walkHum.minValue >= 100000000 && walkHum.minPrice >= 10000000000000000)
 		{
 			No_MinValUp_LabelInfo.text = textData.Texts[(int)eText.m_UnVailable1].text;
+			No_MinValUp_LabelInfo.gameObject.SetActive(true);
+			No_MinValUp_LabelInfo.GetComponent<TweenColor>().ResetToBeginning();
+			No_MinValUp_LabelInfo.GetComponent<TweenColor>().enabled = true;
 			return;
 		}
 
@@ -354,6 +357,9 @@ public class WalkHumanSkillUPPop : MonoBehaviour
 		else if (walkHum.maxValue >= 100000000 && walkHum.maxPrice >= 10000000000000000)
 		{
 			No_MinValUp_LabelInfo.text = textData.Texts[(int)eText.m_UnVailable1].text;
+			No_MinValUp_LabelInfo.gameObject.SetActive(true);
+			No_MinValUp_LabelInfo.GetComponent<TweenColor>().ResetToBeginning();
+			No_MinValUp_LabelInfo.GetComponent<TweenColor>().enabled = true;
             return;
 		}
 			
@@ -390,6 +396,9 @@ public class WalkHumanSkillUPPop : MonoBehaviour
         else if (walkHum.criticalPerValue == 100)  // 사용 불가
         {
             No_MinValUp_LabelInfo.text = textData.Texts[(int)eText.m_UnVailable1].text;
+            No_MinValUp_LabelInfo.gameObject.SetActive(true);
+            No_MinValUp_LabelInfo.GetComponent<TweenColor>().ResetToBeginning();
+            No_MinValUp_LabelInfo.GetComponent<TweenColor>().enabled = true;
             return;
         }
         
@@ -427,6 +436,9 @@ public class WalkHumanSkillUPPop : MonoBehaviour
 		else if (walkHum.criticalDamPrice >= 10000000000000000)
 		{
 			No_MinValUp_LabelInfo.text = textData.Texts[(int)eText.m_UnVailable1].text;
+			No_MinValUp_LabelInfo.gameObject.SetActive(true);
+			No_MinValUp_LabelInfo.GetComponent<TweenColor>().ResetToBeginning();
+			No_MinValUp_LabelInfo.GetComponent<TweenColor>().enabled = true;
             return;
 		}
 			

@@ -77,12 +77,17 @@ namespace Game.Tests
 			Assert.Equal(1000, s.info.dia);
 
 			long exp = s.info.nowExp, touches = s.gm.walkHumanInfoList.Sum(w => w.nowExp) / 50;
-			s.Run("wait 6");
+			// out after 2 to 3.5 s at a speed per second, whatever the frame time: 84 units a second at speed 20 (the UI is scaled 1/360)
+			s.Run("wait 4");
+			float x = first.transform.localPosition.x;
+			s.Run("wait 1");
+			Assert.InRange(first.transform.localPosition.x - x, -85f, -83f);
+			s.Run("wait 3.5");
 			Assert.Equal(1010, s.info.dia);
 			Assert.Equal("+10", first.LabelPrice.text);
 			Assert.Equal(exp + 1 + s.gm.walkHumanInfoList.Sum(w => w.nowExp) / 50 - touches, s.info.nowExp);
 
-			s.Run("tap ProductionDronSlot.BuyBtn 2", "wait 10");
+			s.Run("tap ProductionDronSlot.BuyBtn 2", "wait 16");
 			Assert.Equal(1010 - 200 + 15, s.info.dia);
 			Assert.Equal("+15", first.LabelPrice.text);
 
@@ -142,7 +147,8 @@ namespace Game.Tests
 			Assert.Equal("+" + paid, visitor.GetComponent<TouristAction>().Label.text);
 			Assert.True(s.info.nowExp > exp);
 
-			// a second purchase sends the visitors home, then brings them back with full wallets
+			// a second purchase sends the visitors home, even one whose next walk is pending (its drop on show), then brings them back with full wallets
+			while (!visitor.GetComponent<TouristAction>().GetDia.activeSelf) s.Run("wait 0.05");
 			s.Run("tap ResearchTravelSlot.BuyBtn 0", "wait 3.5");
 			Assert.False(visitor.activeSelf);
 			Assert.Equal(0, s.gm.touristList[0].dia);
@@ -239,6 +245,12 @@ namespace Game.Tests
 			Assert.False(striker.StrikeObj.activeSelf);
 			Assert.True(striker.GetComponent<Collider>().enabled);
 			Assert.Contains("파업을 끔", s.log);
+			s.Clean();
+
+			// a worker whose first roll failed is checked again (30% every 90 to 120 s): it strikes within 40 minutes
+			WalkHumanAction calm = s.gm.walkHumanManager.walkHumanList.Select(w => w.GetComponent<WalkHumanAction>()).First(w => w != striker && w.gameObject.activeSelf && !w.strikeFlag);
+			for (int i = 0; i < 40 && !calm.strikeFlag; i++) s.Run("wait 60");
+			Assert.True(calm.strikeFlag);
 			s.Clean();
 		}
 
