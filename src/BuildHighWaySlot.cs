@@ -126,6 +126,12 @@ public class BuildHighWaySlot : MonoBehaviour
 			return ;
 		}
 		
+		// Bought only once: any level above 0 shows MAX, as in BuyChk; the popup raises it further.
+		if( level > 0 )
+		{
+			Debug.Log("★ 최고 레벨임!!");
+			return ;
+		}
 		
 		if( level == maxLavel )
 		{

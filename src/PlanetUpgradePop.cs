@@ -166,7 +166,7 @@ public class PlanetUpgradePop : MonoBehaviour
         SpritePlanet.spriteName = "planet_" + i;
 
         //산림화, 개발 이미지 넣기
-        Forest.GetComponent<UISprite>().spriteName = "planet_" + i + "Ground";
+        Forest.GetComponent<UISprite>().spriteName = "planet_" + i + "Forest";
         Ground.GetComponent<UISprite>().spriteName = "planet_" + i + "Ground";
 
         //OZone 이미지

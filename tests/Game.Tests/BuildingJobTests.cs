@@ -298,6 +298,11 @@ namespace Game.Tests
 			Tap(s, "BuildHighWaySlot.BuyBtn");
 			Assert.Equal(1, s.gm.highWayLevel);
 			Assert.Equal(dia - 50000, s.info.dia);
+			Tap(s, "MainPopAction.ActiveMainPop 0 2");
+			Tap(s, "BuildHighWaySlot.BuyBtn");         // bought once: the shop sells it no more
+			Assert.Equal(1, s.gm.highWayLevel);
+			Assert.Equal(dia - 50000, s.info.dia);
+			Tap(s, "MainPopAction.CloseMainPop");
 			Tap(s, "BuildManager.ActiveHighWaySkillPop");
 			Tap(s, "HighSkillUpPop.SkillUpBtn");
 			Assert.Equal(2, s.gm.highWayLevel);

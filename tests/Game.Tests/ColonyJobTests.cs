@@ -98,6 +98,8 @@ namespace Game.Tests
 			s.Run("tap PlanetBuyPop.BuyBtn");
 			Assert.Equal(320, s.info.ruby);
 			Assert.True(s.gm.planetManager.UpgradePop.activeSelf);
+			PlanetUpgradePop up = s.gm.planetManager.UpgradePop.GetComponent<PlanetUpgradePop>();
+			Assert.Equal(new[] { "planet_1Ground", "planet_1Forest" }, new[] { up.Ground.GetComponent<UISprite>().spriteName, up.Forest.GetComponent<UISprite>().spriteName });
 			// the steps unlock in turn: each opens when the one before is at 100%
 			Assert.Equal("PlanetUpgradeSlot 1 is locked", s.Run("tap PlanetUpgradeSlot.BuyBtn 1"));
 			Taps(s, "tap PlanetUpgradeSlot.BuyBtn 0", 100);
