@@ -112,7 +112,9 @@ public class BuildBankAction : MonoBehaviour
 		float tradeTime = 100.0f;
 
 		GameManager.Instance.buildBankPop.tradeTime = tradeTime;
+		// The popup's copy and bar start full, so the last window's zero does not close its pages.
 		GameManager.Instance.buildBankPop.bankTime = bankTime;
+		GameManager.Instance.buildBankPop.Progress_Bar.value = 1f;
 
 		while (true) {
 			bank_LabelValue.text = (tradeTime - bankTime).ToString () + textData.Texts [3].text;
