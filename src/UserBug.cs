@@ -19,12 +19,11 @@ public class UserBug : MonoBehaviour
 
     void WaterStorageValChange() // 물탱크 강제세팅 - 유저별버그 해결
     {
-        List<ResearchInfo> Rl = new List<ResearchInfo>();
-        Rl = GameManager.Instance.researchDic[5];
+        List<ResearchInfo> researchList = GameManager.Instance.researchDic[5];
         int rLevel = GameManager.Instance.researchLevelList[5];
-        Debug.Log("★ 현재 물 탱크 용량 " + (int)Rl[rLevel].value);
+        Debug.Log("★ 현재 물 탱크 용량 " + (int)researchList[rLevel].value);
         // Overwrites the saved maxWater with the value for the current research level.
-        GameManager.Instance.gameInfo.maxWater = (int)Rl[rLevel].value; // 물 탱크도 세팅
+        GameManager.Instance.gameInfo.maxWater = (int)researchList[rLevel].value; // 물 탱크도 세팅
         GameManager.Instance.resourceChk.ViewInfo();
     }
 }
