@@ -20,8 +20,8 @@ public class BackGameObj : MonoBehaviour
 
 		speed = Random.Range(0.1f, 0.5f);
 
-		float amount = Random.Range(1.0f, 4.0f);
-		this.gameObject.transform.Find ("Sprite").GetComponent<TweenRotation> ().duration = amount;
+		float duration = Random.Range(1.0f, 4.0f);
+		this.gameObject.transform.Find ("Sprite").GetComponent<TweenRotation> ().duration = duration;
 	}
 
 	void LateUpdate()

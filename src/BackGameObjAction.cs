@@ -33,10 +33,10 @@ public class BackGameObjAction : MonoBehaviour
 	{
 		while (true) {
 			// If the picked object is still flying, this pass spawns nothing.
-			int tempNum = Random.Range (0, backGameObjList.Count);
+			int index = Random.Range (0, backGameObjList.Count);
 
-			if(!backGameObjList[tempNum].activeSelf){
-				backGameObjList [tempNum].SetActive (true);
+			if(!backGameObjList[index].activeSelf){
+				backGameObjList [index].SetActive (true);
 			}
 
 			float timer = Random.Range(3.0f, 6.0f);

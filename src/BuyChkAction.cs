@@ -43,7 +43,7 @@ public class BuyChkAction : MonoBehaviour {
 			{
 				List<ProductionInfo> tempList = new List<ProductionInfo>() ;
 				int tempLevel = 0 ;
-				bool flag = false ;			
+				bool canBuy = false ;			
 				
 				
 				for(int i = 0; i < GameManager.Instance.productionDic.Count; i++)
@@ -61,13 +61,13 @@ public class BuyChkAction : MonoBehaviour {
 						// entry at maxLavel, not only below it.
 						if(GameManager.Instance.gameInfo.dia >= tempList[tempLevel+1].price)
 						{
-							flag = true ;	
+							canBuy = true ;	
 							break ;	
 						}
 					}
 				}
 				
-				if(flag)
+				if(canBuy)
 				{
 					if(Label1.activeSelf == false){ Label1.SetActive(true) ; }
 				}
@@ -84,7 +84,7 @@ public class BuyChkAction : MonoBehaviour {
 				// that result and the marker stays on while either group has an affordable upgrade.
 				List<ProductionDronInfo> tempList = new List<ProductionDronInfo>() ;
 				int tempLevel = 0 ;
-				bool flag = Label1.activeSelf ;			
+				bool canBuy = Label1.activeSelf ;			
 				
 				
 				
@@ -101,13 +101,13 @@ public class BuyChkAction : MonoBehaviour {
 					{
 						if(GameManager.Instance.gameInfo.dia >= tempList[tempLevel+1].price)
 						{
-							flag = true ;	
+							canBuy = true ;	
 							break ;	
 						}
 					}
 				}
 				
-				if(flag)
+				if(canBuy)
 				{
 					if(Label1.activeSelf == false){ Label1.SetActive(true) ; }
 				}
@@ -131,7 +131,7 @@ public class BuyChkAction : MonoBehaviour {
 			{
 				List<ResearchInfo> tempList = new List<ResearchInfo>() ;
 				int tempLevel = 0 ;
-				bool flag = false ;			
+				bool canBuy = false ;			
 				
 				for(int i = 0; i < GameManager.Instance.researchDic.Count; i++)
 				{
@@ -144,13 +144,13 @@ public class BuyChkAction : MonoBehaviour {
 					{
 						if(GameManager.Instance.gameInfo.dia >= tempList[tempLevel+1].price)
 						{
-							flag = true ;	
+							canBuy = true ;	
 							break ;	
 						}
 					}
 				}
 				
-				if(flag)
+				if(canBuy)
 				{
 					if(Label2.activeSelf == false){ Label2.SetActive(true) ; }
 				}
@@ -165,7 +165,7 @@ public class BuyChkAction : MonoBehaviour {
 			{
 				List<ResearchTravelInfo> tempList = new List<ResearchTravelInfo>() ;
 				int tempLevel = 0 ;
-				bool flag = Label2.activeSelf ; // Label2 also shows the research check above
+				bool canBuy = Label2.activeSelf ; // Label2 also shows the research check above
 				
 				for(int i = 0; i < GameManager.Instance.researchTravelDic.Count; i++)
 				{
@@ -178,13 +178,13 @@ public class BuyChkAction : MonoBehaviour {
 					{
 						if(GameManager.Instance.gameInfo.dia >= tempList[tempLevel+1].price)
 						{
-							flag = true ;	
+							canBuy = true ;	
 							break ;	
 						}
 					}
 				}
 				
-				if(flag)
+				if(canBuy)
 				{
 					if(Label2.activeSelf == false){ Label2.SetActive(true) ; }
 				}
@@ -206,7 +206,7 @@ public class BuyChkAction : MonoBehaviour {
 			{
 				List<BuildInfo> tempList = new List<BuildInfo>() ;
 				int tempLevel = 0 ;
-				bool flag = false ;			
+				bool canBuy = false ;			
 				
 				
 				for(int i = 0; i < GameManager.Instance.buildDic.Count; i++)
@@ -222,13 +222,13 @@ public class BuyChkAction : MonoBehaviour {
 					{
 						if(GameManager.Instance.gameInfo.dia >= tempList[1].price)
 						{
-							flag = true ;	
+							canBuy = true ;	
 							break ;	
 						}
 					}
 				}
 				
-				if(flag)
+				if(canBuy)
 				{
 					if(Label3.activeSelf == false){ Label3.SetActive(true) ; }
 				}

@@ -70,61 +70,60 @@ public class PopUpEventPop : MonoBehaviour
     }
 
     /// <summary>
-    /// "예" adds getDia × level to dia. "아니오" adds getRuby × level to ruby, reusing getDia for the
-    /// amount. For example, getDia 5 at level 12 gives +60. Zero shows Texts[344], and negatives
-    /// keep their own minus sign.
+    /// "예" adds getDia × level to dia. "아니오" adds getRuby × level to ruby. For example, getDia 5
+    /// at level 12 gives +60. Zero shows Texts[344], and negatives keep their own minus sign.
     /// </summary>
     public void Result(string result)
     {
-        string str = string.Empty;
-        long getDia = 0;
+        string resultText = string.Empty;
+        long amount = 0;
         if (result == "예")
         {
             DiaIcon.SetActive(true);
-            getDia = GameManager.Instance.popUpEventList[eventNum].getDia * GameManager.Instance.gameInfo.level;
-            GameManager.Instance.gameInfo.dia += getDia;
+            amount = GameManager.Instance.popUpEventList[eventNum].getDia * GameManager.Instance.gameInfo.level;
+            GameManager.Instance.gameInfo.dia += amount;
             GameManager.Instance.resourceChk.ViewInfo();
             GameManager.Instance.resourceChk.DiaTween();
 
             ResultLabelResult.color = new Color32(59,128,186,255);
-            if (getDia == 0)
+            if (amount == 0)
             {
-                str = textData.Texts[344].text;
+                resultText = textData.Texts[344].text;
             }
-            else if (getDia < 0)
+            else if (amount < 0)
             {
-                str = getDia.ToString("n0");
+                resultText = amount.ToString("n0");
             }
-            else if (getDia > 0)
+            else if (amount > 0)
             {
-                str = "+"+getDia.ToString("n0");
+                resultText = "+"+amount.ToString("n0");
             }
         }
         else if (result == "아니오")
         {
             RubyIcon.SetActive(true);
-            getDia = GameManager.Instance.popUpEventList[eventNum].getRuby * GameManager.Instance.gameInfo.level;
-            GameManager.Instance.gameInfo.ruby += getDia;
+            amount = GameManager.Instance.popUpEventList[eventNum].getRuby * GameManager.Instance.gameInfo.level;
+            GameManager.Instance.gameInfo.ruby += amount;
             GameManager.Instance.resourceChk.ViewInfo();
             GameManager.Instance.resourceChk.RubyTween();
 
             ResultLabelResult.color = new Color32(255, 67, 95, 255);
 
-            if (getDia == 0)
+            if (amount == 0)
             {
-                str = textData.Texts[344].text;
+                resultText = textData.Texts[344].text;
             }
-            else if (getDia < 0)
+            else if (amount < 0)
             {
-                str = getDia.ToString("n0");
+                resultText = amount.ToString("n0");
             }
-            else if (getDia > 0)
+            else if (amount > 0)
             {
-                str = "+" + getDia.ToString("n0");
+                resultText = "+" + amount.ToString("n0");
             }
         }
 
-        ResultLabelResult.text = str;
+        ResultLabelResult.text = resultText;
     }
 
     public void OKBtn()

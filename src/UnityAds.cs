@@ -7,7 +7,7 @@ public class UnityAds : MonoBehaviour
     /// Blocks repeat taps while a rewarded ad is showing. It is cleared in every result callback
     /// and on early exit.
     /// </summary>
-    private bool flag;
+    private bool adShowing;
 
     // Initialize the Ads service:
     void Start()
@@ -17,21 +17,21 @@ public class UnityAds : MonoBehaviour
 
     public void ShowRewardedVideo()
     {
-        if (flag)
+        if (adShowing)
         {
             Debug.Log("플래그");
             return;
         }
 
-        flag = true;
+        adShowing = true;
         // The buy button's collider is disabled here, and none of these paths turns it back on.
         GameManager.Instance.adsManager.ButtonBuyBtnObj.GetComponent<Collider>().enabled = false;
 
         // Accounts whose adChk matches this marker string get the reward at once, with no ad.
         if (GameManager.Instance.gameInfo.adChk == "요요요미_광고제거_완료") // 광고 보지 않는 상품을 구매한 계정일때 보상을 바로준다
         {
-            GameManager.Instance.adsManager.GetAdBonus(); // GetAdBonus
-            flag = false;
+            GameManager.Instance.adsManager.GetAdBonus();
+            adShowing = false;
         }
         else
         {
@@ -40,7 +40,7 @@ public class UnityAds : MonoBehaviour
             if (!Advertisement.IsReady("rewardedVideo"))
             {
                 Debug.Log(string.Format("Ads not ready for placement '{0}'", "rewardedVideo"));
-                flag = false;
+                adShowing = false;
                 return;
             }
 
@@ -65,6 +65,6 @@ public class UnityAds : MonoBehaviour
             Debug.LogError("동영상을 표시하지 못했습니다.");
         }
  
-        flag = false;
+        adShowing = false;
     }
 }
