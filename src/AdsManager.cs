@@ -49,7 +49,7 @@ public class AdsManager : MonoBehaviour {
 		LabelTitle.text = textData.Texts[31].text;
 		LabelExplanation.text = textData.Texts[282].text;
 		LabelText.text = textData.Texts[283].text;
-		LabelAdExplanation.text = textData.Texts[291].text;; 
+		LabelAdExplanation.text = textData.Texts[291].text; 
 
 		AdsSlot_LabelName.text = textData.Texts[287].text;
 		AdsSlot_LabelExplanation.text = textData.Texts[288].text;

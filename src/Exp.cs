@@ -24,7 +24,7 @@ public class Exp : MonoBehaviour
 	public void ExpBarChk()
 	{
 		// Fill is the ratio of current to target experience; a zero target divides by zero.
-		expBarSprite.fillAmount=(float)GameManager.Instance.gameInfo.nowExp/(float)GameManager.Instance.gameInfo.maxExp;
+		expBarSprite.fillAmount=(float)GameManager.Instance.gameInfo.nowExp/GameManager.Instance.gameInfo.maxExp;
 		
 		expBarSprite.GetComponent<TweenColor>().ResetToBeginning();
 		expBarSprite.GetComponent<TweenColor>().enabled=true;
@@ -48,7 +48,7 @@ public class Exp : MonoBehaviour
 			GameManager.Instance.gameInfo.level++;
 			
 			levelLabel.text=GameManager.Instance.gameInfo.level.ToString("");
-			expBarSprite.fillAmount=(float)GameManager.Instance.gameInfo.nowExp/(float)GameManager.Instance.gameInfo.maxExp;
+			expBarSprite.fillAmount=(float)GameManager.Instance.gameInfo.nowExp/GameManager.Instance.gameInfo.maxExp;
 			
 			BuildLevelUpPop.SetActive(true);
 			

@@ -36,11 +36,11 @@ public class GameSaveLoad : MonoBehaviour {
 			writer.Write(GameManager.Instance.gameInfo.bankWaitTimer, "bankWaitTimer");
 			writer.Write(GameManager.Instance.gameInfo.stockWaitTimer, "stockWaitTimer");
 			writer.Write(GameManager.Instance.gameInfo.buildNeedWater, "buildNeedWater");
-			writer.Write(GameManager.Instance.gameInfo.noBuildNeedWaterFlag, "noBuildNeedWaterFlag");;
-			writer.Write(GameManager.Instance.gameInfo.taxPrice, "taxPrice");;
+			writer.Write(GameManager.Instance.gameInfo.noBuildNeedWaterFlag, "noBuildNeedWaterFlag");
+			writer.Write(GameManager.Instance.gameInfo.taxPrice, "taxPrice");
 			writer.Write(GameManager.Instance.gameInfo.taxTimer, "taxTimer");
 
-			writer.Write(GameManager.Instance.gameInfo.adDia, "adDia");;
+			writer.Write(GameManager.Instance.gameInfo.adDia, "adDia");
 			writer.Write(GameManager.Instance.gameInfo.adRuby, "adRuby");
 
 			for(int i=0; i<GameManager.Instance.walkHumanInfoList.Count; i++){
