@@ -45,9 +45,8 @@ public class CreateDiaRuby : MonoBehaviour
 		while(true)
 		{
 			//생산력 가져오기
-			List<ProductionInfo> pInfoList=new List<ProductionInfo>();
 			// Production slot 6 holds the spawn interval in seconds, indexed by its current level.
-			pInfoList=GameManager.Instance.productionDic[6];
+			List<ProductionInfo> pInfoList=GameManager.Instance.productionDic[6];
 			int Level=GameManager.Instance.productionLevelList[6];
 			
 			

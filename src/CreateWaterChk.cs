@@ -51,8 +51,7 @@ public class CreateWaterChk : MonoBehaviour
 	{
 		LabelNeedDia.text="-"+needDia.ToString("");//필요한
 	
-		List<ResearchInfo> rInfoList=new List<ResearchInfo>();	
-		rInfoList=GameManager.Instance.researchDic[0];
+		List<ResearchInfo> rInfoList=GameManager.Instance.researchDic[0];
 		// Research slot 0 sets raw water capacity; it is recomputed on every refresh.
 		int level=GameManager.Instance.researchLevelList[0];
 		GameManager.Instance.gameInfo.maxDirtyWater=(int)(rInfoList[level].value);//최대
@@ -79,10 +78,8 @@ public class CreateWaterChk : MonoBehaviour
 		while(true)
 		{
 			//연구 단위시간 가져오기
-			List<ResearchInfo> rInfoList=new List<ResearchInfo>();	
-			
 			// Research slot 1 gives the production interval, slot 2 the amount per tick.
-			rInfoList=GameManager.Instance.researchDic[1];
+			List<ResearchInfo> rInfoList=GameManager.Instance.researchDic[1];
 			int level=GameManager.Instance.researchLevelList[1];
 			float timer=rInfoList[level].value;
 			
@@ -93,8 +90,6 @@ public class CreateWaterChk : MonoBehaviour
 			if(GameManager.Instance.gameInfo.nowDirtyWater<GameManager.Instance.gameInfo.maxDirtyWater)
 			{
 				//연구 원수 생성 갯수 가져오기
-				rInfoList=new List<ResearchInfo>();	
-			
 				rInfoList=GameManager.Instance.researchDic[2];
 				level=GameManager.Instance.researchLevelList[2];
 				
@@ -117,10 +112,8 @@ public class CreateWaterChk : MonoBehaviour
 		while(true)
 		{
 			//연구 단위시간 가져오기
-			List<ResearchInfo> rInfoList=new List<ResearchInfo>();	
-			
 			// Research slot 3 gives the carry interval, slot 4 the amount per carrier.
-			rInfoList=GameManager.Instance.researchDic[3];
+			List<ResearchInfo> rInfoList=GameManager.Instance.researchDic[3];
 			int level=GameManager.Instance.researchLevelList[3];
 			float timer=rInfoList[level].value;
 			
@@ -142,8 +135,6 @@ public class CreateWaterChk : MonoBehaviour
 						// Cleared before the new load is set, so a reused carrier never keeps an
 						// old load.
 						waterMoveList[i].GetComponent<WaterMove>().water=0;
-			
-						rInfoList=new List<ResearchInfo>();	
 			
 						rInfoList=GameManager.Instance.researchDic[4];
 						level=GameManager.Instance.researchLevelList[4];

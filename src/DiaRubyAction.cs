@@ -80,8 +80,7 @@ public class DiaRubyAction : MonoBehaviour
 		
 		
 		//생산력 가져오기
-		List<ProductionInfo> pInfoList=new List<ProductionInfo>();
-		pInfoList=GameManager.Instance.productionDic[5];
+		List<ProductionInfo> pInfoList=GameManager.Instance.productionDic[5];
 		int Level=GameManager.Instance.productionLevelList[5];
 		// Production slot 5 sets speed, scaled by 0.065 into local units per second.
 		speed=pInfoList[Level].value*0.065f;
@@ -100,8 +99,6 @@ public class DiaRubyAction : MonoBehaviour
 		
 		//시작할 때마다 루비, 다이아 결정해줌
 		float randomValue=Random.Range(0f,100f);
-		
-		pInfoList=new List<ProductionInfo>();	
 		
 		pInfoList=GameManager.Instance.productionDic[8];
 		Level=GameManager.Instance.productionLevelList[8];
@@ -125,8 +122,6 @@ public class DiaRubyAction : MonoBehaviour
 			
 			//다이아 생산 갯수 가져오기
 		
-			pInfoList=new List<ProductionInfo>();	
-			
 			pInfoList=GameManager.Instance.productionDic[7];
 			Level=GameManager.Instance.productionLevelList[7];
 			

@@ -68,8 +68,7 @@ public class ProductionDronManager : MonoBehaviour {
     /// after an upgrade only adds the new ones.
     /// </summary>
     public IEnumerator DiaDronLoad() {
-		List<ProductionDronInfo> list = new List<ProductionDronInfo>();
-		list = GameManager.Instance.productionDronDic[0];
+		List<ProductionDronInfo> list = GameManager.Instance.productionDronDic[0];
 		int level = GameManager.Instance.productionDronLevelList[0];
 		int dronNum = (int)list[level].value;
 		
@@ -130,8 +129,7 @@ public class ProductionDronManager : MonoBehaviour {
 		
 		
 		
-		List<ProductionDronInfo> list = new List<ProductionDronInfo>();
-		list = GameManager.Instance.productionDronDic[slotNum];
+		List<ProductionDronInfo> list = GameManager.Instance.productionDronDic[slotNum];
 		
 		int level = GameManager.Instance.productionDronLevelList[slotNum];
 		LabelName.text = list[0].name;

@@ -39,12 +39,11 @@ public class ProductionDronObj : MonoBehaviour {
 		SpriteDia.transform.rotation = Quaternion.Euler(0.0f, 0.0f, rotZ);
 		GetDia.SetActive(false);
         
-        List<ProductionDronInfo> list = new List<ProductionDronInfo>();
+        List<ProductionDronInfo> list;
         int level = 0;
         
         while(!flag) {
             yield return null;
-            list = new List<ProductionDronInfo>();
             list = GameManager.Instance.productionDronDic[1];
             level = GameManager.Instance.productionDronLevelList[1];
             // Speed is read every frame so a speed upgrade takes effect mid-flight. It is per second
@@ -63,7 +62,6 @@ public class ProductionDronObj : MonoBehaviour {
         SpriteDia.SetActive(false);
 		GetDia.SetActive(true);
         
-        list = new List<ProductionDronInfo>();
         list = GameManager.Instance.productionDronDic[2];
         level = GameManager.Instance.productionDronLevelList[2];
         
@@ -91,7 +89,6 @@ public class ProductionDronObj : MonoBehaviour {
         
         while(flag) {
             yield return null;
-            list = new List<ProductionDronInfo>();
             list = GameManager.Instance.productionDronDic[1];
             level = GameManager.Instance.productionDronLevelList[1];
             float speed = list[level].value * 0.7f / 60f;

@@ -28,8 +28,7 @@ public class ProductionDronSlot : MonoBehaviour {
 
 	public void ViewInfo() {
 		
-		List<ProductionDronInfo> list = new List<ProductionDronInfo>();
-		list = GameManager.Instance.productionDronDic[slotNum];
+		List<ProductionDronInfo> list = GameManager.Instance.productionDronDic[slotNum];
 		
 		int level = GameManager.Instance.productionDronLevelList[slotNum];
         
@@ -50,8 +49,7 @@ public class ProductionDronSlot : MonoBehaviour {
 	
 	
 	void ValueInfo() {
-		List<ProductionDronInfo> list = new List<ProductionDronInfo>();
-		list = GameManager.Instance.productionDronDic[slotNum];
+		List<ProductionDronInfo> list = GameManager.Instance.productionDronDic[slotNum];
 		
 		int level = GameManager.Instance.productionDronLevelList[slotNum];
 		
@@ -100,8 +98,7 @@ public class ProductionDronSlot : MonoBehaviour {
 	}
 
 	public void BuyChk() {
-		List<ProductionDronInfo> list = new List<ProductionDronInfo>();
-		list = GameManager.Instance.productionDronDic[slotNum];
+		List<ProductionDronInfo> list = GameManager.Instance.productionDronDic[slotNum];
 		
 		int level = GameManager.Instance.productionDronLevelList[slotNum];
 		
@@ -122,8 +119,7 @@ public class ProductionDronSlot : MonoBehaviour {
 	}
 
 	public void BuyBtn() {
-		List<ProductionDronInfo> list = new List<ProductionDronInfo>();
-		list = GameManager.Instance.productionDronDic[slotNum];
+		List<ProductionDronInfo> list = GameManager.Instance.productionDronDic[slotNum];
 		
 		int level = GameManager.Instance.productionDronLevelList[slotNum];
 		

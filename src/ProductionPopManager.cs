@@ -103,10 +103,9 @@ using UnityEngine; using System.Collections; using System.Collections.Generic; u
 		LabelLevelUpText.GetComponent<TweenScale>().ResetToBeginning();
 		LabelLevelUpText.GetComponent<TweenScale>().enabled = true;
 
-		List<ProductionInfo> productionInfoList = new List<ProductionInfo>();
 		// Requires an entry for slotNum with at least one ProductionInfo, since the banner name is
 		// read from element 0.
-		productionInfoList = GameManager.Instance.productionDic[slotNum]; 
+		List<ProductionInfo> productionInfoList = GameManager.Instance.productionDic[slotNum];
 		int levelUpgradeNum = GameManager.Instance.productionLevelList[slotNum];
 		
 		LabelName.text = productionInfoList[0].name;

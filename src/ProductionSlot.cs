@@ -31,10 +31,9 @@ public class ProductionSlot : MonoBehaviour {
 	
 	public void ViewInfo() {
 		
-		List<ProductionInfo> list = new List<ProductionInfo>();
 		// Index 0 of the list supplies name and explanation, index N holds the value and price of
 		// level N, so it needs at least maxLavel+1 entries.
-		list = GameManager.Instance.productionDic[slotNum];
+		List<ProductionInfo> list = GameManager.Instance.productionDic[slotNum];
 		
 		int level = GameManager.Instance.productionLevelList[slotNum];
 		
@@ -59,8 +58,7 @@ public class ProductionSlot : MonoBehaviour {
 	/// percent sign.
 	/// </summary>
 	void ValueInfo() {
-		List<ProductionInfo> list = new List<ProductionInfo>();
-		list = GameManager.Instance.productionDic[slotNum];
+		List<ProductionInfo> list = GameManager.Instance.productionDic[slotNum];
 		
 		int level = GameManager.Instance.productionLevelList[slotNum];
 		
@@ -156,8 +154,7 @@ public class ProductionSlot : MonoBehaviour {
 	/// or the slot is maxed; the maxed check comes first so list[level+1] is never read at max.
 	/// </summary>
 	public void BuyChk() {
-		List<ProductionInfo> list = new List<ProductionInfo>();
-		list = GameManager.Instance.productionDic[slotNum];
+		List<ProductionInfo> list = GameManager.Instance.productionDic[slotNum];
 		
 		int level = GameManager.Instance.productionLevelList[slotNum];
 		
@@ -183,8 +180,7 @@ public class ProductionSlot : MonoBehaviour {
 	/// of the subtraction so dia is never taken for a maxed or unaffordable slot.
 	/// </summary>
 	public void BuyBtn() {
-		List<ProductionInfo> list = new List<ProductionInfo>();
-		list = GameManager.Instance.productionDic[slotNum];
+		List<ProductionInfo> list = GameManager.Instance.productionDic[slotNum];
 		
 		int level = GameManager.Instance.productionLevelList[slotNum];
 		

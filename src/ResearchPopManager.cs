@@ -56,16 +56,14 @@ public class ResearchPopManager : MonoBehaviour {
     //레벨업하면 이펙트 보여줌
     public void LevelUpEff () {
 		Debug.Log("레벨업에 따른 게임상 이미지들의 효과");
-		List<ResearchInfo> list = new List<ResearchInfo>();
 		int level;
 		
-		list = GameManager.Instance.researchDic[2];
+		List<ResearchInfo> list = GameManager.Instance.researchDic[2];
 		level = GameManager.Instance.researchLevelList[2];
 		// Higher value gives a faster spin, e.g. value 49 gives (100-50)/10+1 = 6 seconds a turn;
 		// values above 89 make the duration fall below 1 and then reach zero or below.
 		SpriteElecCicle.GetComponent<TweenRotation>().duration = (100-(list[level].value+1)) /10f + 1;
 		
-        list = new List<ResearchInfo>();
 		list = GameManager.Instance.researchDic[1];
 		level = GameManager.Instance.researchLevelList[1];
 		// Higher value gives a slower tween, e.g. value 5 gives 6/3 = 2 seconds.
@@ -74,7 +72,6 @@ public class ResearchPopManager : MonoBehaviour {
 		
 		
 		//지하수 저장소 애니
-		list = new List<ResearchInfo>();
 		list = GameManager.Instance.researchDic[5];
 		level = GameManager.Instance.researchLevelList[5];
 		
@@ -130,8 +127,7 @@ public class ResearchPopManager : MonoBehaviour {
 		
 		
 		
-		List<ResearchInfo> list = new List<ResearchInfo>();
-		list = GameManager.Instance.researchDic[slotNum];
+		List<ResearchInfo> list = GameManager.Instance.researchDic[slotNum];
 		
 		int level = GameManager.Instance.researchLevelList[slotNum];
 		LabelName.text = list[0].name;
@@ -187,8 +183,7 @@ public class ResearchPopManager : MonoBehaviour {
     /// </summary>
     public void DirtyWaterStorageChk () {
         
-		List<ResearchInfo> list = new List<ResearchInfo>();
-		list = GameManager.Instance.researchDic[0];
+		List<ResearchInfo> list = GameManager.Instance.researchDic[0];
 		int level = GameManager.Instance.researchLevelList[0];
         
         int height = 44 + list[level].level;

@@ -42,8 +42,7 @@ public class ResearchSlot : MonoBehaviour
     /// </summary>
     public void ViewInfo()
     {
-        List<ResearchInfo> nowInfoList = new List<ResearchInfo>();  //---> 연구 정보
-        nowInfoList = GameManager.Instance.researchDic[slotNum];
+        List<ResearchInfo> nowInfoList = GameManager.Instance.researchDic[slotNum];  //---> 연구 정보
 
         // slotNum doubles as the key into researchDic and the index into researchLevelList, so
         // slot numbers must match the data order.
@@ -65,8 +64,7 @@ public class ResearchSlot : MonoBehaviour
     /// </summary>
     private void ValueInfo()
     {
-        List<ResearchInfo> nowInfoList = new List<ResearchInfo>();  //---> 연구 정보
-        nowInfoList = GameManager.Instance.researchDic[slotNum];
+        List<ResearchInfo> nowInfoList = GameManager.Instance.researchDic[slotNum];  //---> 연구 정보
 
         int level = GameManager.Instance.researchLevelList[slotNum];//---> 레벨
 
@@ -152,8 +150,7 @@ public class ResearchSlot : MonoBehaviour
     /// </summary>
     public void BuyChk()
     {
-        List<ResearchInfo> nowInfoList = new List<ResearchInfo>();  //---> 연구 정보
-        nowInfoList = GameManager.Instance.researchDic[slotNum];
+        List<ResearchInfo> nowInfoList = GameManager.Instance.researchDic[slotNum];  //---> 연구 정보
 
         int level = GameManager.Instance.researchLevelList[slotNum];//---> 레벨
 
@@ -183,8 +180,7 @@ public class ResearchSlot : MonoBehaviour
     /// </summary>
     public void BuyBtn()
     {
-        List<ResearchInfo> nowInfoList = new List<ResearchInfo>();  //---> 연구 정보
-        nowInfoList = GameManager.Instance.researchDic[slotNum];
+        List<ResearchInfo> nowInfoList = GameManager.Instance.researchDic[slotNum];  //---> 연구 정보
 
         int level = GameManager.Instance.researchLevelList[slotNum];//---> 레벨
 
@@ -221,8 +217,7 @@ public class ResearchSlot : MonoBehaviour
         //---> 저장 워터 제한치 수정
         if (slotNum == 5)
         {
-            nowInfoList = new List<ResearchInfo>();  //---> 연구 정보
-            nowInfoList = GameManager.Instance.researchDic[slotNum];
+            nowInfoList = GameManager.Instance.researchDic[slotNum];  //---> 연구 정보
 
             level = GameManager.Instance.researchLevelList[slotNum];    //---> 레벨
 

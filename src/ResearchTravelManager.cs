@@ -122,8 +122,7 @@ public class ResearchTravelManager : MonoBehaviour
         // reactivated.
         yield return new WaitForSeconds(4f);
 
-        List<ResearchTravelInfo> tempInfo = new List<ResearchTravelInfo>();
-        tempInfo = GameManager.Instance.researchTravelDic[0];
+        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[0];
         int level = GameManager.Instance.researchTravelLevelList[0];
 		LabelTourist.text = textData.Texts[418].text + " " + tempInfo[level].value + textData.Texts[419].text;
 
@@ -210,8 +209,7 @@ public class ResearchTravelManager : MonoBehaviour
         SpriteIcon.GetComponent<TweenScale>().ResetToBeginning();
         SpriteIcon.GetComponent<TweenScale>().enabled = true;
         //---> 레벨업 효과 연출
-        List<ResearchTravelInfo> tempInfo = new List<ResearchTravelInfo>();
-        tempInfo = GameManager.Instance.researchTravelDic[slotNum];
+        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[slotNum];
         int level = GameManager.Instance.researchTravelLevelList[slotNum];
 
         LabelName.text = tempInfo[0].name;

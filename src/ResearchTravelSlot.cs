@@ -41,8 +41,7 @@ public class ResearchTravelSlot : MonoBehaviour
     /// </summary>
     public void ViewInfo()
     {
-        List<ResearchTravelInfo> nowInfoList = new List<ResearchTravelInfo>();  //---> 연구 정보
-        nowInfoList = GameManager.Instance.researchTravelDic[slotNum];
+        List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[slotNum];  //---> 연구 정보
 
         int level = GameManager.Instance.researchTravelLevelList[slotNum];//---> 레벨
 
@@ -62,8 +61,7 @@ public class ResearchTravelSlot : MonoBehaviour
     /// </summary>
     private void ValueInfo()
     {
-        List<ResearchTravelInfo> nowInfoList = new List<ResearchTravelInfo>();  //---> 연구 정보
-        nowInfoList = GameManager.Instance.researchTravelDic[slotNum];
+        List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[slotNum];  //---> 연구 정보
 
         int level = GameManager.Instance.researchTravelLevelList[slotNum];//---> 레벨
 
@@ -113,8 +111,7 @@ public class ResearchTravelSlot : MonoBehaviour
     /// </summary>
     public void BuyChk()
     {
-        List<ResearchTravelInfo> nowInfoList = new List<ResearchTravelInfo>();  //---> 연구 정보
-        nowInfoList = GameManager.Instance.researchTravelDic[slotNum];
+        List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[slotNum];  //---> 연구 정보
 
         int level = GameManager.Instance.researchTravelLevelList[slotNum];//---> 레벨
 
@@ -144,8 +141,7 @@ public class ResearchTravelSlot : MonoBehaviour
     /// </summary>
     public void BuyBtn()
     {
-        List<ResearchTravelInfo> nowInfoList = new List<ResearchTravelInfo>();  //---> 연구 정보
-        nowInfoList = GameManager.Instance.researchTravelDic[slotNum];
+        List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[slotNum];  //---> 연구 정보
 
         int level = GameManager.Instance.researchTravelLevelList[slotNum];//---> 레벨
 

@@ -47,8 +47,7 @@ public class TouristAction : MonoBehaviour
 		if (GameManager.Instance.touristList [slotNum].dia == 0) 
         {
 			//안 알려준 더미 데이터에서 알려준 더미 데이터로 변경시 Dia가 0이 넘어오므로 0일 경우 값 재 설정
-			List<ResearchTravelInfo> tempInfo = new List<ResearchTravelInfo>();
-			tempInfo = GameManager.Instance.researchTravelDic[1];
+			List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[1];
 			int level = GameManager.Instance.researchTravelLevelList[1];
 			GameManager.Instance.touristList [slotNum].dia = (int)tempInfo[level].value;
         }
@@ -102,8 +101,7 @@ public class TouristAction : MonoBehaviour
 			FireEff.SetActive (true);
 		ht.Clear ();
 
-        List<ResearchTravelInfo> tempInfo = new List<ResearchTravelInfo>();
-        tempInfo = GameManager.Instance.researchTravelDic[2];
+        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[2];
         int level = GameManager.Instance.researchTravelLevelList[2];
         // Higher speed values give shorter trips; entry 30 is the reference, for example values 10
         // at entry 30 and 4 at the current level give (11 - 4) * 6 = 42 s.
@@ -138,8 +136,7 @@ public class TouristAction : MonoBehaviour
             return;
         }
 
-        List<ResearchTravelInfo> tempInfo = new List<ResearchTravelInfo>();
-        tempInfo = GameManager.Instance.researchTravelDic[3];
+        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[3];
         int level = GameManager.Instance.researchTravelLevelList[3];
         // The range is 1..100 inclusive; the visitor drinks only when the roll exceeds the stay
         // value, so a value of 100 means it never drinks and 0 that it always does.
@@ -289,8 +286,7 @@ public class TouristAction : MonoBehaviour
     private void LeavePlanetEnd()
     {
         //---> 면세점 구매 획득 다이아 체크
-        List<ResearchTravelInfo> tempInfo = new List<ResearchTravelInfo>();
-        tempInfo = GameManager.Instance.researchTravelDic[4];
+        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[4];
         int level = GameManager.Instance.researchTravelLevelList[4];
         int randomNumber = Random.Range(1, 101);
 

@@ -165,8 +165,7 @@ public class WalkHumanAction : MonoBehaviour
 
 
 
-            List<ProductionInfo> tempProduction = new List<ProductionInfo>();
-            tempProduction = GameManager.Instance.productionDic[1];
+            List<ProductionInfo> tempProduction = GameManager.Instance.productionDic[1];
             int tempLevel = GameManager.Instance.productionLevelList[1];
             float timer = tempProduction[tempLevel].value;
 
@@ -174,7 +173,6 @@ public class WalkHumanAction : MonoBehaviour
             // next pass.
             yield return new WaitForSeconds(timer);
             
-            tempProduction = new List<ProductionInfo>();
             tempProduction = GameManager.Instance.productionDic[2];
             tempLevel = GameManager.Instance.productionLevelList[2];
 
@@ -321,8 +319,7 @@ public class WalkHumanAction : MonoBehaviour
         // If the worker is already striking, no further check is scheduled here.
         if(strikeFlag==false)
         {
-            List<ProductionInfo> tempProduction = new List<ProductionInfo>();
-            tempProduction = GameManager.Instance.productionDic[3];
+            List<ProductionInfo> tempProduction = GameManager.Instance.productionDic[3];
             int tempLevel = GameManager.Instance.productionLevelList[3];
 
             

@@ -47,8 +47,7 @@ public class WalkHumanManager : MonoBehaviour
     /// </summary>
     public void LoadWalkHuman()
     {
-        List<ProductionInfo> tempProduction = new List<ProductionInfo>();
-        tempProduction = GameManager.Instance.productionDic[0];
+        List<ProductionInfo> tempProduction = GameManager.Instance.productionDic[0];
         int tempLevel = GameManager.Instance.productionLevelList[0];
          
         // Only turns workers on; workers above the current level are not turned off here.

@@ -7,8 +7,7 @@ public class WaterMove : MonoBehaviour
     //------------------------------
     void OnEnable()
     {
-        List<ResearchInfo> tempRe = new List<ResearchInfo>();
-        tempRe = GameManager.Instance.researchDic[4];
+        List<ResearchInfo> tempRe = GameManager.Instance.researchDic[4];
         int level = GameManager.Instance.researchLevelList[4];
         
         // Scale is research value * 0.7, capped at 1: a value of 1.2 gives 0.84 and shrinks to
