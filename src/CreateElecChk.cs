@@ -44,7 +44,7 @@ public class CreateElecChk : MonoBehaviour
 			LabelFull.GetComponent<TweenColor>().enabled=true;
 		}
 		
-		SpriteElecWaterValue.fillAmount=(float)GameManager.Instance.gameInfo.nowWater/(float)GameManager.Instance.gameInfo.maxWater;
+		SpriteElecWaterValue.fillAmount=(float)GameManager.Instance.gameInfo.nowWater/GameManager.Instance.gameInfo.maxWater;
 	}
 	//===================================================================
 	public void ActivePlusWaterEff(int val)

@@ -61,14 +61,14 @@ public class CreateWaterChk : MonoBehaviour
 	
 		
 		// A zero capacity would divide by zero here and in the loop below.
-		SpriteWaterValue.fillAmount=(float)GameManager.Instance.gameInfo.nowDirtyWater/(float)GameManager.Instance.gameInfo.maxDirtyWater;
+		SpriteWaterValue.fillAmount=(float)GameManager.Instance.gameInfo.nowDirtyWater/GameManager.Instance.gameInfo.maxDirtyWater;
 	
 		for(int i=0;i<GameManager.Instance.researchPopManager.SpriteElecValueSub.Count;i++)
 		{
 			GameObject obj=GameManager.Instance.researchPopManager.SpriteElecValueSub[i];
 			UISprite sprite=obj.GetComponent<UISprite>();
 			
-			sprite.fillAmount=(float)GameManager.Instance.gameInfo.nowDirtyWater/(float)GameManager.Instance.gameInfo.maxDirtyWater;
+			sprite.fillAmount=(float)GameManager.Instance.gameInfo.nowDirtyWater/GameManager.Instance.gameInfo.maxDirtyWater;
 		}
 	}
 	//===================================================================

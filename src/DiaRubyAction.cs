@@ -244,7 +244,7 @@ public class DiaRubyAction : MonoBehaviour
 		if(rubyFlag==false)
 		{
 			// Float Range excludes the max, so truncation lands in min to max-1.
-			int val=(int)Random.Range((float)wInfo.minValue,(float)wInfo.maxValue);
+			int val=(int)Random.Range(wInfo.minValue,wInfo.maxValue);
 			
 			// Integer Range excludes 101, giving 1 to 100, so the chance is exact from 0 to 100.
 			int proVal=Random.Range(1,101);
