@@ -9,7 +9,7 @@ using UnityEngine;
 public class ProductionDronObj : MonoBehaviour {
 	
 	public int slotNum;
-	bool flag = false;
+	bool returnFlag = false;
 	
 	public GameObject SpriteDia, GetDia;
 	public UILabel LabelPrice;
@@ -20,7 +20,7 @@ public class ProductionDronObj : MonoBehaviour {
 		gameObject.transform.Find("Sprite").GetComponent<TweenPosition>().to = new Vector3(0.0f, UnityEngine.Random.Range(8.0f, 11.0f), 0.0f);
 		gameObject.transform.Find("Sprite").GetComponent<TweenPosition>().ResetToBeginning();
 		gameObject.transform.Find("Sprite").GetComponent<TweenPosition>().enabled = true;
-		SpriteDia.SetActive(false);		flag = false;
+		SpriteDia.SetActive(false);		returnFlag = false;
 		
 		
 		// The return leg ends once x is above 0, so the drone is put back at the origin on every
@@ -42,7 +42,7 @@ public class ProductionDronObj : MonoBehaviour {
         List<ProductionDronInfo> list;
         int level = 0;
         
-        while(!flag) {
+        while(!returnFlag) {
             yield return null;
             list = GameManager.Instance.productionDronDic[1];
             level = GameManager.Instance.productionDronLevelList[1];
@@ -51,10 +51,10 @@ public class ProductionDronObj : MonoBehaviour {
             float speed = list[level].value * 0.7f / 60f;
             
             gameObject.transform.Translate(Vector3.left * Time.deltaTime * speed);
-			// flag switches the loop from outbound to return; it is reset in OnEnable so a
+			// returnFlag switches the loop from outbound to return; it is reset in OnEnable so a
 			// re-enabled drone flies out again.
 			if(gameObject.transform.localPosition.x < -380.0f) {
-				flag = true;
+				returnFlag = true;
 			}
         }
         
@@ -87,7 +87,7 @@ public class ProductionDronObj : MonoBehaviour {
         yield return new WaitForSeconds(2.0f);
         GetDia.SetActive(false);
         
-        while(flag) {
+        while(returnFlag) {
             yield return null;
             list = GameManager.Instance.productionDronDic[1];
             level = GameManager.Instance.productionDronLevelList[1];
@@ -96,7 +96,7 @@ public class ProductionDronObj : MonoBehaviour {
             gameObject.transform.Translate(Vector3.right * Time.deltaTime * speed);
             
 			if(gameObject.transform.localPosition.x > 0.0f) {
-				flag = false;
+				returnFlag = false;
 			}
         }
         
