@@ -83,8 +83,8 @@ public class CleanWaterSellerPop : MonoBehaviour
         LabelWaterVal.text = textData.Texts[(int)eText.Water_Sell2].text + GameManager.Instance.gameInfo.nowWater.ToString("n0");
         long water = GameManager.Instance.gameInfo.nowWater;
         // Sells floor(water * srcNum/10) through float math, so very large amounts lose precision.
-        float a = water * 0.1f * srcNum;
-        waterNum = (long)a;
+        float sellWater = water * 0.1f * srcNum;
+        waterNum = (long)sellWater;
         LabelNowPer.text = (srcNum * 10).ToString() + "%";
 
         if (srcNum == 10)

@@ -252,8 +252,8 @@ public class DiaRubyAction : MonoBehaviour
 			if(proVal<=wInfo.criticalPerValue)
 			{
 				// Critical multiplies the base roll, e.g. 40 with multiplier 2.5 adds 100.
-				float iVal=(val*wInfo.criticalDamValue);
-				val=(int)iVal;	
+				float critVal=(val*wInfo.criticalDamValue);
+				val=(int)critVal;	
 				price+=val;
 				SpriteCritlcalEff.SetActive(true);
 				SpriteCritlcalEffBack.SetActive(true);

@@ -83,8 +83,8 @@ public class DirtyWaterSellerPop : MonoBehaviour
         LabelWaterVal.text = textData.Texts[(int)eText.DWaterPrice4].text + GameManager.Instance.gameInfo.nowDirtyWater.ToString("n0");
         long water = GameManager.Instance.gameInfo.nowDirtyWater;
         // Sells floor(water * srcNum/10) through float math, so very large amounts lose precision.
-        float a = water * 0.1f * srcNum;
-        waterNum = (long)a;
+        float sellWater = water * 0.1f * srcNum;
+        waterNum = (long)sellWater;
         LabelNowPer.text = (srcNum * 10).ToString() + "%";
 
         if (srcNum == 10)

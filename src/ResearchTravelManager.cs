@@ -26,35 +26,35 @@ public class ResearchTravelManager : MonoBehaviour
     {
         // Passing true includes inactive children, so slots and visitors disabled in the scene are
         // still collected and numbered.
-        Transform[] tempTran_0 = researchPop_Grid.GetComponentsInChildren<Transform>(true);
-        int num = 0;
+        Transform[] transChildList = researchPop_Grid.GetComponentsInChildren<Transform>(true);
+        int slotNum = 0;
 
-        for (int i = 0; i < tempTran_0.Length; i++)
+        for (int i = 0; i < transChildList.Length; i++)
         {
             //---> 슬롯 체크
-            if (tempTran_0[i].CompareTag("TravelSlot"))
+            if (transChildList[i].CompareTag("TravelSlot"))
             {
-                researchTravelSlotList.Add(tempTran_0[i].gameObject);
+                researchTravelSlotList.Add(transChildList[i].gameObject);
                 // Slot numbers follow hierarchy order of tagged children, and that order must
                 // match the keys of researchTravelDic.
-                researchTravelSlotList[num].GetComponent<ResearchTravelSlot>().slotNum = num;
-                num++;
+                researchTravelSlotList[slotNum].GetComponent<ResearchTravelSlot>().slotNum = slotNum;
+                slotNum++;
             }
         }
 
-		tempTran_0 = Tourists.GetComponentsInChildren<Transform>(true);
-		num = 0;
+		transChildList = Tourists.GetComponentsInChildren<Transform>(true);
+		slotNum = 0;
 
-		for (int i = 0; i < tempTran_0.Length; i++)
+		for (int i = 0; i < transChildList.Length; i++)
 		{
 			//---> 슬롯 체크
-			if (tempTran_0[i].CompareTag("Tourist"))
+			if (transChildList[i].CompareTag("Tourist"))
 			{
-				touristList.Add(tempTran_0[i].gameObject);
+				touristList.Add(transChildList[i].gameObject);
 				// The visitor's slotNum indexes GameManager.touristList, so the scene's Tourist
 				// count and order must line up with that list.
-				touristList[num].GetComponent<TouristAction>().slotNum = num;
-				num++;
+				touristList[slotNum].GetComponent<TouristAction>().slotNum = slotNum;
+				slotNum++;
 			}
 		}
 
@@ -64,14 +64,14 @@ public class ResearchTravelManager : MonoBehaviour
 			touristList [i].SetActive (false);
 		}
 
-		tempTran_0 = TravelDutyFreeEffs.GetComponentsInChildren<Transform>(true);
+		transChildList = TravelDutyFreeEffs.GetComponentsInChildren<Transform>(true);
 
 		// Entry 0 of GetComponentsInChildren is the parent itself, so it is skipped and only its
 		// children become popup instances.
-		for (int i = 0; i < tempTran_0.Length; i++)
+		for (int i = 0; i < transChildList.Length; i++)
 		{
 			//---> 슬롯 체크
-			if(i!=0)DutyFreeGetDiaList.Add(tempTran_0[i].gameObject);
+			if(i!=0)DutyFreeGetDiaList.Add(transChildList[i].gameObject);
 		}
     }
 
@@ -122,13 +122,13 @@ public class ResearchTravelManager : MonoBehaviour
         // reactivated.
         yield return new WaitForSeconds(4f);
 
-        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[0];
+        List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[0];
         int level = GameManager.Instance.researchTravelLevelList[0];
-		LabelTourist.text = textData.Texts[418].text + " " + tempInfo[level].value + textData.Texts[419].text;
+		LabelTourist.text = textData.Texts[418].text + " " + nowInfoList[level].value + textData.Texts[419].text;
 
         // The loop count comes from the research value, so touristList must hold at least that
         // many visitors for the current level.
-        for (int i = 0; i < tempInfo[level].value; i++)
+        for (int i = 0; i < nowInfoList[level].value; i++)
         {
             if (!touristList[i].activeSelf)
             {
@@ -209,10 +209,10 @@ public class ResearchTravelManager : MonoBehaviour
         SpriteIcon.GetComponent<TweenScale>().ResetToBeginning();
         SpriteIcon.GetComponent<TweenScale>().enabled = true;
         //---> 레벨업 효과 연출
-        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[slotNum];
+        List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[slotNum];
         int level = GameManager.Instance.researchTravelLevelList[slotNum];
 
-        LabelName.text = tempInfo[0].name;
+        LabelName.text = nowInfoList[0].name;
         LabelLevelUpText.text = "LEVEL UP!!";
         LabelName.GetComponent<TweenScale>().ResetToBeginning();
         LabelName.GetComponent<TweenScale>().enabled = true;

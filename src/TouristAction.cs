@@ -47,9 +47,9 @@ public class TouristAction : MonoBehaviour
 		if (GameManager.Instance.touristList [slotNum].dia == 0) 
         {
 			//안 알려준 더미 데이터에서 알려준 더미 데이터로 변경시 Dia가 0이 넘어오므로 0일 경우 값 재 설정
-			List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[1];
+			List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[1];
 			int level = GameManager.Instance.researchTravelLevelList[1];
-			GameManager.Instance.touristList [slotNum].dia = (int)tempInfo[level].value;
+			GameManager.Instance.touristList [slotNum].dia = (int)nowInfoList[level].value;
         }
 
 		dia = GameManager.Instance.touristList [slotNum].dia;
@@ -101,11 +101,11 @@ public class TouristAction : MonoBehaviour
 			FireEff.SetActive (true);
 		ht.Clear ();
 
-        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[2];
+        List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[2];
         int level = GameManager.Instance.researchTravelLevelList[2];
         // Higher speed values give shorter trips; entry 30 is the reference, for example values 10
         // at entry 30 and 4 at the current level give (11 - 4) * 6 = 42 s.
-        float time = (tempInfo[30].value + 1) - tempInfo[level].value;
+        float time = (nowInfoList[30].value + 1) - nowInfoList[level].value;
         time *= 6f;
 
 		ht.Add("time", time);
@@ -136,13 +136,13 @@ public class TouristAction : MonoBehaviour
             return;
         }
 
-        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[3];
+        List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[3];
         int level = GameManager.Instance.researchTravelLevelList[3];
         // The range is 1..100 inclusive; the visitor drinks only when the roll exceeds the stay
         // value, so a value of 100 means it never drinks and 0 that it always does.
         int randomNumber = Random.Range(1, 101);
 
-        if (randomNumber > tempInfo[level].value)
+        if (randomNumber > nowInfoList[level].value)
         {
             //---> 워터가 0 이상일경우
             if (GameManager.Instance.gameInfo.nowWater > 0)
@@ -196,18 +196,18 @@ public class TouristAction : MonoBehaviour
         // Drops 1 to 3 hundredths of the carried diamonds, for example 550 gives 5 * 2 = 10; below
         // 100 nothing drops.
         int diaIncrease = GameManager.Instance.touristList[slotNum].dia / 100;
-        int randomNumber = diaIncrease * Random.Range(1, 4);
+        int dropDia = diaIncrease * Random.Range(1, 4);
         // The drop is taken from the shared total, so diamonds left for the duty-free bonus shrink
         // with each drop.
-        GameManager.Instance.touristList[slotNum].dia -= randomNumber;
+        GameManager.Instance.touristList[slotNum].dia -= dropDia;
 
-        if(randomNumber > 0)
+        if(dropDia > 0)
         {
-            GameManager.Instance.gameInfo.dia += randomNumber;
+            GameManager.Instance.gameInfo.dia += dropDia;
             GameManager.Instance.resourceChk.ViewInfo();
             GameManager.Instance.resourceChk.DiaTween();
 
-            Label.text = "+" + randomNumber.ToString("n0");
+            Label.text = "+" + dropDia.ToString("n0");
             
             if (!GetDia.activeSelf) GetDia.SetActive(true);
 
@@ -286,14 +286,14 @@ public class TouristAction : MonoBehaviour
     private void LeavePlanetEnd()
     {
         //---> 면세점 구매 획득 다이아 체크
-        List<ResearchTravelInfo> tempInfo = GameManager.Instance.researchTravelDic[4];
+        List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[4];
         int level = GameManager.Instance.researchTravelLevelList[4];
         int randomNumber = Random.Range(1, 101);
 
         //---> 면세점 구매 다이아 지급
-        if (randomNumber <= tempInfo[level].value)
+        if (randomNumber <= nowInfoList[level].value)
         {
-            Debug.Log("면세점 확률 " + tempInfo[level].value + "   확률 " + randomNumber);
+            Debug.Log("면세점 확률 " + nowInfoList[level].value + "   확률 " + randomNumber);
             // The bonus pays everything the visitor still carries, then the amount is cleared so
             // the visitor is skipped by LoadTourist.
             GameManager.Instance.gameInfo.dia += GameManager.Instance.touristList[slotNum].dia;

@@ -83,9 +83,9 @@ public class WalkHumanAction : MonoBehaviour
     public void ExpChk()
     {
         //exp
-        float tempExp = GameManager.Instance.walkHumanInfoList[slotNum].level * .1f;
-        if(tempExp<1f) tempExp = 1f;
-        GameManager.Instance.gameInfo.nowExp += (long)tempExp;
+        float exp = GameManager.Instance.walkHumanInfoList[slotNum].level * .1f;
+        if(exp<1f) exp = 1f;
+        GameManager.Instance.gameInfo.nowExp += (long)exp;
         GameManager.Instance.exp.ExpBarChk();
         
         //walkHuman
@@ -165,25 +165,25 @@ public class WalkHumanAction : MonoBehaviour
 
 
 
-            List<ProductionInfo> tempProduction = GameManager.Instance.productionDic[1];
-            int tempLevel = GameManager.Instance.productionLevelList[1];
-            float timer = tempProduction[tempLevel].value;
+            List<ProductionInfo> list = GameManager.Instance.productionDic[1];
+            int level = GameManager.Instance.productionLevelList[1];
+            float timer = list[level].value;
 
             // The interval is read before waiting, so an upgrade during the wait applies from the
             // next pass.
             yield return new WaitForSeconds(timer);
             
-            tempProduction = GameManager.Instance.productionDic[2];
-            tempLevel = GameManager.Instance.productionLevelList[2];
+            list = GameManager.Instance.productionDic[2];
+            level = GameManager.Instance.productionLevelList[2];
 
             
             float tempPer = Random.Range(0f,100f);
             // The value acts as a percentage: 30 means about a 30% chance to drink per pass.
-            if(tempPer <= tempProduction[tempLevel].value)
+            if(tempPer <= list[level].value)
             {
                 if(GameManager.Instance.gameInfo.nowWater > 0)
                 {
-                    Debug.Log("물을 마심 : tempPer "+tempPer+"    list[level].value "+tempProduction[tempLevel].value);
+                    Debug.Log("물을 마심 : tempPer "+tempPer+"    list[level].value "+list[level].value);
 
                     GameManager.Instance.gameInfo.nowWater--;
                     GameManager.Instance.resourceChk.ViewInfo();
@@ -238,7 +238,7 @@ public class WalkHumanAction : MonoBehaviour
                             if(strikeFlag) break;
                             if(GameManager.Instance.gameInfo.nowWater > 0)
                             {
-                                Debug.Log("물을 마심 : tempPer "+tempPer+"    list[level].value "+tempProduction[tempLevel].value);
+                                Debug.Log("물을 마심 : tempPer "+tempPer+"    list[level].value "+list[level].value);
 
                                 GameManager.Instance.gameInfo.nowWater--;
                                 GameManager.Instance.resourceChk.ViewInfo();
@@ -319,13 +319,13 @@ public class WalkHumanAction : MonoBehaviour
         // If the worker is already striking, no further check is scheduled here.
         if(strikeFlag==false)
         {
-            List<ProductionInfo> tempProduction = GameManager.Instance.productionDic[3];
-            int tempLevel = GameManager.Instance.productionLevelList[3];
+            List<ProductionInfo> list = GameManager.Instance.productionDic[3];
+            int level = GameManager.Instance.productionLevelList[3];
 
             
             float tempPer = Random.Range(0f,100f);
             // Strike chance uses production table 3 as a percentage, the same as the drink check.
-            if(tempPer <= tempProduction[tempLevel].value)
+            if(tempPer <= list[level].value)
             {
                 if(EatWater.activeSelf)
                 {

@@ -47,11 +47,11 @@ public class WalkHumanManager : MonoBehaviour
     /// </summary>
     public void LoadWalkHuman()
     {
-        List<ProductionInfo> tempProduction = GameManager.Instance.productionDic[0];
-        int tempLevel = GameManager.Instance.productionLevelList[0];
+        List<ProductionInfo> list = GameManager.Instance.productionDic[0];
+        int level = GameManager.Instance.productionLevelList[0];
          
         // Only turns workers on; workers above the current level are not turned off here.
-        for(int i=0; i<=tempLevel; i++)
+        for(int i=0; i<=level; i++)
         {
             if(walkHumanList[i].activeSelf==false)
             {

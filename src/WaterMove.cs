@@ -7,19 +7,19 @@ public class WaterMove : MonoBehaviour
     //------------------------------
     void OnEnable()
     {
-        List<ResearchInfo> tempRe = GameManager.Instance.researchDic[4];
+        List<ResearchInfo> rInfoList = GameManager.Instance.researchDic[4];
         int level = GameManager.Instance.researchLevelList[4];
         
         // Scale is research value * 0.7, capped at 1: a value of 1.2 gives 0.84 and shrinks to
         // 0.672.
-        float tempRatio = tempRe[level].value * 0.7f;
-        if(tempRatio >= 1)
+        float scale = rInfoList[level].value * 0.7f;
+        if(scale >= 1)
         {
-            tempRatio = 1f;
+            scale = 1f;
         }
         
-        gameObject.GetComponent<TweenScale>().from = new Vector3(tempRatio, tempRatio, tempRatio);
-        gameObject.GetComponent<TweenScale>().to = new Vector3((tempRatio*0.8f), (tempRatio*0.8f), (tempRatio*0.8f));
+        gameObject.GetComponent<TweenScale>().from = new Vector3(scale, scale, scale);
+        gameObject.GetComponent<TweenScale>().to = new Vector3((scale*0.8f), (scale*0.8f), (scale*0.8f));
     }
     
     public void FinishWaterMove()

@@ -21,10 +21,10 @@ public class WaterSellerManager : MonoBehaviour {
     public void ActionWaterSeller()
     {
         // Integer overload, so the delay is a whole number of seconds from 240 to 319.
-        float bot = UnityEngine.Random.Range(240, 320);
+        float delay = UnityEngine.Random.Range(240, 320);
         // Invoke fires once, so WaterSeller calls ActionWaterSeller again when it leaves the
         // screen.
-        Invoke("ActiveWaterSeller", bot);
+        Invoke("ActiveWaterSeller", delay);
     }
 
     public void ActiveWaterSeller()
