@@ -34,7 +34,7 @@ public class PlaceManager : MonoBehaviour
         // Passing true includes inactive children, so slots hidden at load still get numbered;
         // slot numbers follow hierarchy order of objects tagged "Place".
         Transform[] childList = PlacePop.GetComponentsInChildren<Transform>(true);
-        int i = 0;
+        int slotCnt = 0;
 
         for (int a = 0; a < childList.Length; a++)
         {
@@ -43,23 +43,23 @@ public class PlaceManager : MonoBehaviour
                 placeSlotList.Add(childList[a].gameObject);
                 // The slot number is the running count of matches, not the loop index, so
                 // non-tagged children leave no gaps.
-                placeSlotList[i].GetComponent<PlaceGameSlot>().slotNum = i;
-                i++;
+                placeSlotList[slotCnt].GetComponent<PlaceGameSlot>().slotNum = slotCnt;
+                slotCnt++;
             }
         }
 
         // The view list is numbered the same way, so slot i in the popup and view i in the scroll
         // view must appear in the same hierarchy order.
         childList = ScrollViewPlace.GetComponentsInChildren<Transform>(true);
-        i = 0;
+        slotCnt = 0;
 
         for (int a = 0; a < childList.Length; a++)
         {
             if (childList[a].CompareTag("Place"))
             {
                 placeViewList.Add(childList[a].gameObject);
-                placeViewList[i].GetComponent<PlaceAction>().placeSlotNum = i;
-                i++;
+                placeViewList[slotCnt].GetComponent<PlaceAction>().placeSlotNum = slotCnt;
+                slotCnt++;
             }
         }
     }

@@ -29,14 +29,14 @@ public class PlanetManager : MonoBehaviour
         // Buttons are numbered by the order of "Slot" tagged children, inactive ones included;
         // this number indexes planetInfoList.
         Transform[] childList = Planets.GetComponentsInChildren<Transform>(true);
-        int i = 0;
+        int slotCnt = 0;
         for (int a = 0; a < childList.Length; a++)
         {
             if (childList[a].CompareTag("Slot"))
             {
                 planetBtnList.Add(childList[a].gameObject);
-                planetBtnList[i].GetComponent<PlanetBtn>().slotNum = i;
-                i++;
+                planetBtnList[slotCnt].GetComponent<PlanetBtn>().slotNum = slotCnt;
+                slotCnt++;
             }
         }
 
