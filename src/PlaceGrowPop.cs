@@ -80,7 +80,7 @@ public class PlaceGrowPop : MonoBehaviour
     public void ViewInfo()
     {
         long totalValue = 0;
-        List<PlaceInfo> infoList = new List<PlaceInfo>();
+        List<PlaceInfo> infoList;
         int infoLv = 0;
 
         switch (placeSlotNum)
@@ -179,8 +179,7 @@ public class PlaceGrowPop : MonoBehaviour
         }
 
         // Research entry 9 is read no matter which territory is shown.
-        List<ResearchInfo> infoList2 = new List<ResearchInfo>();
-        infoList2 = GameManager.Instance.researchDic[9];
+        List<ResearchInfo> infoList2 = GameManager.Instance.researchDic[9];
 
         //연구번호[9] : 특허출원 : 식민지 수입 증가
         int infoLv2 = GameManager.Instance.researchLevelList[9];

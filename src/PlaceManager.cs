@@ -88,11 +88,9 @@ public class PlaceManager : MonoBehaviour
 
         CalMoreRuby();
 
-        List<ResearchInfo> researchInfo = new List<ResearchInfo>();
-
         // Research 9 sets the payout interval; its value at the current level is the seconds shown
         // here and waited for in the coroutine.
-        researchInfo = GameManager.Instance.researchDic[9];
+        List<ResearchInfo> researchInfo = GameManager.Instance.researchDic[9];
         int level = GameManager.Instance.researchLevelList[9];
 
         // With no income the panel shows a different text instead of a "+0" line.
@@ -189,9 +187,7 @@ public class PlaceManager : MonoBehaviour
     {
         while (true)
         {
-            List<ResearchInfo> researchInfo = new List<ResearchInfo>();
-
-            researchInfo = GameManager.Instance.researchDic[9];
+            List<ResearchInfo> researchInfo = GameManager.Instance.researchDic[9];
             int level = GameManager.Instance.researchLevelList[9];
 
             float timer = researchInfo[level].value;
@@ -228,7 +224,7 @@ public class PlaceManager : MonoBehaviour
     /// </summary>
     public void CalMoreRuby()
     {
-        List<PlaceInfo> planeInfo = new List<PlaceInfo>();
+        List<PlaceInfo> planeInfo;
         int level = 0;
 
         ruby = 0;
