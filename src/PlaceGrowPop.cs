@@ -179,14 +179,14 @@ public class PlaceGrowPop : MonoBehaviour
         }
 
         // Research entry 9 is read no matter which territory is shown.
-        List<ResearchInfo> infoList2 = GameManager.Instance.researchDic[9];
+        List<ResearchInfo> researchInfo = GameManager.Instance.researchDic[9];
 
         //연구번호[9] : 특허출원 : 식민지 수입 증가
-        int infoLv2 = GameManager.Instance.researchLevelList[9];
-        // The bonus is displayed as its own figure and is not added to totalValue.
-        float value2 = infoList2[infoLv2].value;
+        int researchLevel = GameManager.Instance.researchLevelList[9];
+        // The payout interval in seconds, shown ahead of the income and not added to totalValue.
+        float payInterval = researchInfo[researchLevel].value;
 
-        LabelInfo.text = value2.ToString() + textData.Texts[231].text + " " + textData.Texts[6].text + " +" + totalValue.ToString("n0");
+        LabelInfo.text = payInterval.ToString() + textData.Texts[231].text + " " + textData.Texts[6].text + " +" + totalValue.ToString("n0");
 
         // Passes the territory to the slots only after their ViewInfo has already run in OnEnable,
         // so they see the new number on their next refresh.

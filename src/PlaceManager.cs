@@ -224,83 +224,83 @@ public class PlaceManager : MonoBehaviour
     /// </summary>
     public void CalMoreRuby()
     {
-        List<PlaceInfo> planeInfo;
+        List<PlaceInfo> placeInfo;
         int level = 0;
 
         ruby = 0;
 
         for (int i = 0; i < GameManager.Instance.place_1_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_1_Dic[i];
+            placeInfo = GameManager.Instance.place_1_Dic[i];
             level = GameManager.Instance.place_1_LevelList[i];
 
             // The value is truncated to whole gems per colony before summing, e.g. 2.7 and 3.9
             // give 5, not 6.
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_2_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_2_Dic[i];
+            placeInfo = GameManager.Instance.place_2_Dic[i];
             level = GameManager.Instance.place_2_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_3_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_3_Dic[i];
+            placeInfo = GameManager.Instance.place_3_Dic[i];
             level = GameManager.Instance.place_3_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_4_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_4_Dic[i];
+            placeInfo = GameManager.Instance.place_4_Dic[i];
             level = GameManager.Instance.place_4_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_5_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_5_Dic[i];
+            placeInfo = GameManager.Instance.place_5_Dic[i];
             level = GameManager.Instance.place_5_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_6_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_6_Dic[i];
+            placeInfo = GameManager.Instance.place_6_Dic[i];
             level = GameManager.Instance.place_6_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_7_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_7_Dic[i];
+            placeInfo = GameManager.Instance.place_7_Dic[i];
             level = GameManager.Instance.place_7_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_8_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_8_Dic[i];
+            placeInfo = GameManager.Instance.place_8_Dic[i];
             level = GameManager.Instance.place_8_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_9_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_9_Dic[i];
+            placeInfo = GameManager.Instance.place_9_Dic[i];
             level = GameManager.Instance.place_9_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         // level still holds the last entry read from the last non-empty table, so experience is a
