@@ -77,11 +77,11 @@ public class PlanetManager : MonoBehaviour
                     {
                         // One step is 1% of the market price, rounded down; prices below 100 get a
                         // zero step and stop drifting.
-                        long value = (long)GameManager.Instance.planetInfoList[i].systemPlanetPrice / 100;
+                        long value = GameManager.Instance.planetInfoList[i].systemPlanetPrice / 100;
                         // Multiplier runs -3 to 4, so each drift moves the price between -3% and
                         // +4%, e.g. 5,000 moves by -150 to +200.
                         long cal = Random.Range(-3, 5);
-                        long plus = (long)value * cal;
+                        long plus = value * cal;
 
                         GameManager.Instance.planetInfoList[i].systemPlanetPrice += plus;
                         Debug.Log("행성 시세 변동값 " + plus);
