@@ -122,10 +122,10 @@ public class PlanetBtn : MonoBehaviour
 
         // Exact float equality with 100 only holds when all four percents are 100, so the stars
         // show only on full restoration.
-        float cal = (planetInfo.forestPer + planetInfo.groundPer + planetInfo.oZonePer + planetInfo.waterPer) / 4f;
+        float averagePer = (planetInfo.forestPer + planetInfo.groundPer + planetInfo.oZonePer + planetInfo.waterPer) / 4f;
 
         //개발, 산소, 강수, 숲의 합이 100일 때 눈에 보이게 짜잔
-        if (cal == 100)
+        if (averagePer == 100)
         {
             if (Stars.activeSelf == false)
             {

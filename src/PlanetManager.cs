@@ -80,8 +80,8 @@ public class PlanetManager : MonoBehaviour
                         long value = GameManager.Instance.planetInfoList[i].systemPlanetPrice / 100;
                         // Multiplier runs -3 to 4, so each drift moves the price between -3% and
                         // +4%, e.g. 5,000 moves by -150 to +200.
-                        long cal = Random.Range(-3, 5);
-                        long plus = value * cal;
+                        long percent = Random.Range(-3, 5);
+                        long plus = value * percent;
 
                         GameManager.Instance.planetInfoList[i].systemPlanetPrice += plus;
                         Debug.Log("행성 시세 변동값 " + plus);

@@ -135,22 +135,22 @@ public class PlanetUpgradePop : MonoBehaviour
 
         // Positive means the market price is above what was paid, e.g. bought at 10,000 and now
         // 10,400 gives +400 in green.
-        long cal = planetInfo.systemPlanetPrice - planetInfo.myPlanetPrice;
+        long change = planetInfo.systemPlanetPrice - planetInfo.myPlanetPrice;
 
-        if (cal == 0)
+        if (change == 0)
         {
             LabelInfoCal.text = textData.Texts[355].text;
             LabelInfoCal.color = Color.white;
         }
-        else if (cal > 0)
+        else if (change > 0)
         {
-            LabelInfoCal.text = textData.Texts[352].text + " " + cal.ToString("n0") + " " + textData.Texts[354].text;
+            LabelInfoCal.text = textData.Texts[352].text + " " + change.ToString("n0") + " " + textData.Texts[354].text;
             LabelInfoCal.color = Color.green;
         }
-        else if (cal < 0)
+        else if (change < 0)
         {
-            // A negative cal already carries its minus sign from formatting.
-            LabelInfoCal.text = textData.Texts[352].text + " " + cal.ToString("n0") + " " + textData.Texts[353].text;
+            // A negative change already carries its minus sign from formatting.
+            LabelInfoCal.text = textData.Texts[352].text + " " + change.ToString("n0") + " " + textData.Texts[353].text;
             LabelInfoCal.color = Color.red;
         }
     }
