@@ -23,8 +23,8 @@ public class PlanetBuyPop : MonoBehaviour
     private void OnEnable()
     {
         // Sprite names count from 1 while slot numbers count from 0, so slot 0 shows "planet_1".
-        int i = slotNum + 1;
-        SpritePlanet.spriteName = "planet_" + i;
+        int planetNum = slotNum + 1;
+        SpritePlanet.spriteName = "planet_" + planetNum;
 
         PlanetInfo planetInfo = GameManager.Instance.planetInfoList[slotNum];
         textData = GameManager.Instance.textData;

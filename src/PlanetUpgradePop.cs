@@ -162,12 +162,12 @@ public class PlanetUpgradePop : MonoBehaviour
         PlanetInfo planetInfo = GameManager.Instance.planetInfoList[slotNum];
 
         //행성 이미지(배경)
-        int i = slotNum + 1;
-        SpritePlanet.spriteName = "planet_" + i;
+        int planetNum = slotNum + 1;
+        SpritePlanet.spriteName = "planet_" + planetNum;
 
         //산림화, 개발 이미지 넣기
-        Forest.GetComponent<UISprite>().spriteName = "planet_" + i + "Forest";
-        Ground.GetComponent<UISprite>().spriteName = "planet_" + i + "Ground";
+        Forest.GetComponent<UISprite>().spriteName = "planet_" + planetNum + "Forest";
+        Ground.GetComponent<UISprite>().spriteName = "planet_" + planetNum + "Ground";
 
         //OZone 이미지
         //100일 때 구름 이미지 메인화면에 보여줌
