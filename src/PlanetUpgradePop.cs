@@ -62,7 +62,8 @@ public class PlanetUpgradePop : MonoBehaviour
             //행성이 구매 후 이미 올린 상태라면 팝업창이 키지면서 정보가 반영되지 않으니 이렇게 직접 보내줌
             btnSlotList[i].GetComponent<PlanetUpgradeSlot>().ViewBtnData();
 
-            // Started by name because the popup cannot reach the slot's coroutine method directly.
+            // Started on the slot itself, so it stops while the popup is hidden and each opening
+            // starts it anew.
             btnSlotList[i].GetComponent<PlanetUpgradeSlot>().StartCoroutine("BuyChkCoru");
         }
 
