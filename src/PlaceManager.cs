@@ -34,7 +34,7 @@ public class PlaceManager : MonoBehaviour
         // Passing true includes inactive children, so slots hidden at load still get numbered;
         // slot numbers follow hierarchy order of objects tagged "Place".
         Transform[] childList = PlacePop.GetComponentsInChildren<Transform>(true);
-        int i = 0;
+        int slotCnt = 0;
 
         for (int a = 0; a < childList.Length; a++)
         {
@@ -43,23 +43,23 @@ public class PlaceManager : MonoBehaviour
                 placeSlotList.Add(childList[a].gameObject);
                 // The slot number is the running count of matches, not the loop index, so
                 // non-tagged children leave no gaps.
-                placeSlotList[i].GetComponent<PlaceGameSlot>().slotNum = i;
-                i++;
+                placeSlotList[slotCnt].GetComponent<PlaceGameSlot>().slotNum = slotCnt;
+                slotCnt++;
             }
         }
 
         // The view list is numbered the same way, so slot i in the popup and view i in the scroll
         // view must appear in the same hierarchy order.
         childList = ScrollViewPlace.GetComponentsInChildren<Transform>(true);
-        i = 0;
+        slotCnt = 0;
 
         for (int a = 0; a < childList.Length; a++)
         {
             if (childList[a].CompareTag("Place"))
             {
                 placeViewList.Add(childList[a].gameObject);
-                placeViewList[i].GetComponent<PlaceAction>().placeSlotNum = i;
-                i++;
+                placeViewList[slotCnt].GetComponent<PlaceAction>().placeSlotNum = slotCnt;
+                slotCnt++;
             }
         }
     }
@@ -88,11 +88,9 @@ public class PlaceManager : MonoBehaviour
 
         CalMoreRuby();
 
-        List<ResearchInfo> researchInfo = new List<ResearchInfo>();
-
         // Research 9 sets the payout interval; its value at the current level is the seconds shown
         // here and waited for in the coroutine.
-        researchInfo = GameManager.Instance.researchDic[9];
+        List<ResearchInfo> researchInfo = GameManager.Instance.researchDic[9];
         int level = GameManager.Instance.researchLevelList[9];
 
         // With no income the panel shows a different text instead of a "+0" line.
@@ -189,9 +187,7 @@ public class PlaceManager : MonoBehaviour
     {
         while (true)
         {
-            List<ResearchInfo> researchInfo = new List<ResearchInfo>();
-
-            researchInfo = GameManager.Instance.researchDic[9];
+            List<ResearchInfo> researchInfo = GameManager.Instance.researchDic[9];
             int level = GameManager.Instance.researchLevelList[9];
 
             float timer = researchInfo[level].value;
@@ -228,83 +224,83 @@ public class PlaceManager : MonoBehaviour
     /// </summary>
     public void CalMoreRuby()
     {
-        List<PlaceInfo> planeInfo = new List<PlaceInfo>();
+        List<PlaceInfo> placeInfo;
         int level = 0;
 
         ruby = 0;
 
         for (int i = 0; i < GameManager.Instance.place_1_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_1_Dic[i];
+            placeInfo = GameManager.Instance.place_1_Dic[i];
             level = GameManager.Instance.place_1_LevelList[i];
 
             // The value is truncated to whole gems per colony before summing, e.g. 2.7 and 3.9
             // give 5, not 6.
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_2_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_2_Dic[i];
+            placeInfo = GameManager.Instance.place_2_Dic[i];
             level = GameManager.Instance.place_2_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_3_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_3_Dic[i];
+            placeInfo = GameManager.Instance.place_3_Dic[i];
             level = GameManager.Instance.place_3_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_4_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_4_Dic[i];
+            placeInfo = GameManager.Instance.place_4_Dic[i];
             level = GameManager.Instance.place_4_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_5_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_5_Dic[i];
+            placeInfo = GameManager.Instance.place_5_Dic[i];
             level = GameManager.Instance.place_5_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_6_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_6_Dic[i];
+            placeInfo = GameManager.Instance.place_6_Dic[i];
             level = GameManager.Instance.place_6_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_7_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_7_Dic[i];
+            placeInfo = GameManager.Instance.place_7_Dic[i];
             level = GameManager.Instance.place_7_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_8_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_8_Dic[i];
+            placeInfo = GameManager.Instance.place_8_Dic[i];
             level = GameManager.Instance.place_8_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         for (int i = 0; i < GameManager.Instance.place_9_Dic.Count; i++)
         {
-            planeInfo = GameManager.Instance.place_9_Dic[i];
+            placeInfo = GameManager.Instance.place_9_Dic[i];
             level = GameManager.Instance.place_9_LevelList[i];
 
-            ruby += (long)planeInfo[level].value;
+            ruby += (long)placeInfo[level].value;
         }
 
         // level still holds the last entry read from the last non-empty table, so experience is a

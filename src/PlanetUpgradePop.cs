@@ -62,7 +62,8 @@ public class PlanetUpgradePop : MonoBehaviour
             //행성이 구매 후 이미 올린 상태라면 팝업창이 키지면서 정보가 반영되지 않으니 이렇게 직접 보내줌
             btnSlotList[i].GetComponent<PlanetUpgradeSlot>().ViewBtnData();
 
-            // Started by name because the popup cannot reach the slot's coroutine method directly.
+            // Started on the slot itself, so it stops while the popup is hidden and each opening
+            // starts it anew.
             btnSlotList[i].GetComponent<PlanetUpgradeSlot>().StartCoroutine("BuyChkCoru");
         }
 
@@ -135,22 +136,22 @@ public class PlanetUpgradePop : MonoBehaviour
 
         // Positive means the market price is above what was paid, e.g. bought at 10,000 and now
         // 10,400 gives +400 in green.
-        long cal = planetInfo.systemPlanetPrice - planetInfo.myPlanetPrice;
+        long change = planetInfo.systemPlanetPrice - planetInfo.myPlanetPrice;
 
-        if (cal == 0)
+        if (change == 0)
         {
             LabelInfoCal.text = textData.Texts[355].text;
             LabelInfoCal.color = Color.white;
         }
-        else if (cal > 0)
+        else if (change > 0)
         {
-            LabelInfoCal.text = textData.Texts[352].text + " " + cal.ToString("n0") + " " + textData.Texts[354].text;
+            LabelInfoCal.text = textData.Texts[352].text + " " + change.ToString("n0") + " " + textData.Texts[354].text;
             LabelInfoCal.color = Color.green;
         }
-        else if (cal < 0)
+        else if (change < 0)
         {
-            // A negative cal already carries its minus sign from formatting.
-            LabelInfoCal.text = textData.Texts[352].text + " " + cal.ToString("n0") + " " + textData.Texts[353].text;
+            // A negative change already carries its minus sign from formatting.
+            LabelInfoCal.text = textData.Texts[352].text + " " + change.ToString("n0") + " " + textData.Texts[353].text;
             LabelInfoCal.color = Color.red;
         }
     }
@@ -162,12 +163,12 @@ public class PlanetUpgradePop : MonoBehaviour
         PlanetInfo planetInfo = GameManager.Instance.planetInfoList[slotNum];
 
         //행성 이미지(배경)
-        int i = slotNum + 1;
-        SpritePlanet.spriteName = "planet_" + i;
+        int planetNum = slotNum + 1;
+        SpritePlanet.spriteName = "planet_" + planetNum;
 
         //산림화, 개발 이미지 넣기
-        Forest.GetComponent<UISprite>().spriteName = "planet_" + i + "Forest";
-        Ground.GetComponent<UISprite>().spriteName = "planet_" + i + "Ground";
+        Forest.GetComponent<UISprite>().spriteName = "planet_" + planetNum + "Forest";
+        Ground.GetComponent<UISprite>().spriteName = "planet_" + planetNum + "Ground";
 
         //OZone 이미지
         //100일 때 구름 이미지 메인화면에 보여줌
