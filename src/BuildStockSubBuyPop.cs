@@ -96,7 +96,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void MinusBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ;   
 		
 		
 		// The count never goes below zero.
@@ -133,7 +132,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void PlusBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		// Prices the count after the increment, so the check below stops the count from ever
 		// costing more than the balance.
@@ -181,7 +179,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _10_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(10) ;
 		
@@ -205,7 +202,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _25_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(25) ;
 		
@@ -227,7 +223,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _50_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(50) ;
 		
@@ -249,7 +244,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _75_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(75) ;
 		
@@ -271,7 +265,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _100_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(100) ;
 		
@@ -353,7 +346,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 		
 		
 		// 현재-거래하는 주식의 갯수 + 
-		StockInfo myInfoTemp = GameManager.Instance.stockInfoList[slotNum] ;
 		// New average cost is the weighted mean of old holding and new purchase, e.g. 10 at 100
 		// plus 5 at 130 gives (1000 + 650) / 15 = 110.
 		long currentTemp = GameManager.Instance.stockInfoList[slotNum].currentPrice * srcNum ;
