@@ -32,15 +32,15 @@ public class BuildStockPop : MonoBehaviour
 
 	private void Awake()
 	{
-		Transform[] temp = stockGridObj.GetComponentsInChildren<Transform>(true);
-		int num = 0;
-		for (int i = 0; i < temp.Length; i++)
+		Transform[] children = stockGridObj.GetComponentsInChildren<Transform>(true);
+		int slotNum = 0;
+		for (int i = 0; i < children.Length; i++)
 		{
-			if (temp[i].CompareTag("Slot"))
+			if (children[i].CompareTag("Slot"))
 			{
-				stockSlotList.Add(temp[i].gameObject);
-				temp[i].GetComponent<BuildStockSlot>().slotNum = num;
-				num++;
+				stockSlotList.Add(children[i].gameObject);
+				children[i].GetComponent<BuildStockSlot>().slotNum = slotNum;
+				slotNum++;
 			}
 		}
 	}
@@ -87,10 +87,10 @@ public class BuildStockPop : MonoBehaviour
 		{
 			// Step is up to ±5% of price, computed with integer division first, e.g. 123,456 gives
 			// 1234 * 5 = 6170.
-			int per = GameManager.Instance.stockInfoList[i].currentPrice / 100 * 5;
-			per = Random.Range(-per, per);
+			int step = GameManager.Instance.stockInfoList[i].currentPrice / 100 * 5;
+			step = Random.Range(-step, step);
 
-			GameManager.Instance.stockInfoList[i].currentPrice += per;
+			GameManager.Instance.stockInfoList[i].currentPrice += step;
 
 			// Price under 10,000 gets a 2,000-5,999 boost, and above 5,000,000 a 100,000-199,999
 			// cut.

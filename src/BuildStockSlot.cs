@@ -61,14 +61,14 @@ public class BuildStockSlot : MonoBehaviour
 		{
 			// Positive means the average buy price is above the current price, shown red; negative
 			// is shown green as a positive amount.
-			int temp = info.myStockAvgPrice - info.currentPrice;
-			if (temp > 0)
+			int priceDiff = info.myStockAvgPrice - info.currentPrice;
+			if (priceDiff > 0)
 			{
-				LabelInfo.text = textData.Texts[123].text + " " + temp.ToString("n0") + " " + textData.Texts[125].text;
+				LabelInfo.text = textData.Texts[123].text + " " + priceDiff.ToString("n0") + " " + textData.Texts[125].text;
 				LabelInfo.color = Color.red;
 				LabelMyAvgPrice.color = Color.red;
 			}
-			else if (temp == 0)
+			else if (priceDiff == 0)
 			{
 				LabelInfo.text = textData.Texts[128].text;
 				LabelInfo.color = Color.white;
@@ -76,11 +76,11 @@ public class BuildStockSlot : MonoBehaviour
 			}
 			else
 			{
-				if (temp < 0)
+				if (priceDiff < 0)
 				{
-					temp *= -1;
+					priceDiff *= -1;
 				}
-				LabelInfo.text = textData.Texts[123].text + " " + temp.ToString("n0") + " " + textData.Texts[124].text;
+				LabelInfo.text = textData.Texts[123].text + " " + priceDiff.ToString("n0") + " " + textData.Texts[124].text;
 				LabelInfo.color = Color.green;
 				LabelMyAvgPrice.color = Color.green;
 			}

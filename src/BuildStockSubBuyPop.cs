@@ -55,11 +55,11 @@ public class BuildStockSubBuyPop : MonoBehaviour
 		
 		// slotNum must be set before the popup is enabled, because it indexes stockInfoList here
 		// and in every button.
-		StockInfo tempInfo = GameManager.Instance.stockInfoList[slotNum] ;
+		StockInfo info = GameManager.Instance.stockInfoList[slotNum] ;
 		
-		LabelNameValue.text 			= tempInfo.name ;
-		LabelCurrentPriceValue.text 	= tempInfo.currentPrice.ToString("n0") ;
-		LabelMyStockCountValue.text 	= tempInfo.myStockCount.ToString("n0") ;
+		LabelNameValue.text 			= info.name ;
+		LabelCurrentPriceValue.text 	= info.currentPrice.ToString("n0") ;
+		LabelMyStockCountValue.text 	= info.myStockCount.ToString("n0") ;
 		
 		ButtonBuy_Label.text 			= textData.Texts[120].text ;		
 
@@ -72,10 +72,10 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	{
 		LabelSrcNum.text	= srcNum.ToString("n0") ;
 		
-		long tempPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;
+		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;
 		
 		// Shows the total cost of the chosen count, e.g. 3 shares at 1,200 shows 3,600.
-		LabelTempPrice.text	= textData.Texts[51].text + " : " + (tempPrice * srcNum).ToString("n0") ;
+		LabelTempPrice.text	= textData.Texts[51].text + " : " + (currentPrice * srcNum).ToString("n0") ;
 	}
 	
 	public void LabelSrcNumTween()
@@ -293,11 +293,11 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	{
 		// 현재 주식의 갯수 + 거래할 갯수가 20억이 넘어가는지 확인
 		// 넘어가면 넘어간다고 띄우기
-		long tempCount = GameManager.Instance.stockInfoList[slotNum].myStockCount + srcNum ;
+		long totalCount = GameManager.Instance.stockInfoList[slotNum].myStockCount + srcNum ;
 		
-		Debug.Log("거래할 주식의 총 갯수 " + tempCount) ;
+		Debug.Log("거래할 주식의 총 갯수 " + totalCount) ;
 		
-		if(tempCount > 2000000000)
+		if(totalCount > 2000000000)
 		{
 			LabelMaxCountEff.gameObject.SetActive(true) ;
 			
@@ -392,9 +392,9 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	
 		// Dividing by 100 first keeps the product inside long range for large balances but drops
 		// the remainder, e.g. 1,050 dia at 10% gives 1,000 / 100 * 10 = 100, then / 30 = 3 shares.
-		long tempNum = (gameInfoDia / 100 * per)/currentPrice ;		
+		long buyCount = (gameInfoDia / 100 * per)/currentPrice ;		
 		
-		return tempNum ;
+		return buyCount ;
 	}
 	
 	

@@ -44,11 +44,11 @@ public class BuildStockSubSellPop : MonoBehaviour
 		LabelMyStockCountText.text 		= textData.Texts[118].text ;
 		
 		
-		StockInfo tempInfo = GameManager.Instance.stockInfoList[slotNum] ;
+		StockInfo info = GameManager.Instance.stockInfoList[slotNum] ;
 		
-		LabelNameValue.text 			= tempInfo.name ;
-		LabelCurrentPriceValue.text 	= tempInfo.currentPrice.ToString("n0") ;
-		LabelMyStockCountValue.text 	= tempInfo.myStockCount.ToString("n0") ;
+		LabelNameValue.text 			= info.name ;
+		LabelCurrentPriceValue.text 	= info.currentPrice.ToString("n0") ;
+		LabelMyStockCountValue.text 	= info.myStockCount.ToString("n0") ;
 		
 		ButtonBuy_Label.text 			= textData.Texts[121].text ;
 		
@@ -62,9 +62,9 @@ public class BuildStockSubSellPop : MonoBehaviour
 		// Shows what the chosen count would pay at the current price.
 		LabelSrcNum.text	= srcNum.ToString("n0") ;
 		
-		long tempPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;
+		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;
 		
-		LabelTempPrice.text	= textData.Texts[421].text + " : " + (tempPrice * srcNum).ToString("n0") ;
+		LabelTempPrice.text	= textData.Texts[421].text + " : " + (currentPrice * srcNum).ToString("n0") ;
 	}
 	
 	public void LabelSrcNumTween()
@@ -200,9 +200,9 @@ public class BuildStockSubSellPop : MonoBehaviour
 	{
 		long myStockCount = GameManager.Instance.stockInfoList[slotNum].myStockCount ;							// 가진 주식 정보
 		// Whole shares, rounded down, e.g. 7 shares at 25% gives 1.75, so 1 share.
-		long tempNum = myStockCount * per / 100 ;		
+		long sellCount = myStockCount * per / 100 ;		
 		
-		return tempNum ;
+		return sellCount ;
 	}
 	
 	
