@@ -156,8 +156,8 @@ public class BuildBankGetDiaPop : MonoBehaviour
 	public long CalSrcPer(long srcNum)
 	{	
 		BuildBank buildBank = GameManager.Instance.buildBank;
-		long value = buildBank.InDia + buildBank.moreDia;
-		long tempDia = (value / 100) * (srcNum * 10);
+		long totalDia = buildBank.InDia + buildBank.moreDia;
+		long tempDia = (totalDia / 100) * (srcNum * 10);
 		return tempDia;
 	}
 }

@@ -155,8 +155,8 @@ public class BuildBankGiveCapitalDia : MonoBehaviour
 
 	public long CalSrcPer(long srcNum)
 	{	
-		long value = GameManager.Instance.buildBank.capitalDia;
-		long tempDia = (value / 100) * (srcNum * 10);
+		long capitalDia = GameManager.Instance.buildBank.capitalDia;
+		long tempDia = (capitalDia / 100) * (srcNum * 10);
 		return tempDia;
 	}
 }

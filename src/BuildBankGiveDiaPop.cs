@@ -135,8 +135,8 @@ public class BuildBankGiveDiaPop : MonoBehaviour
 	/// </summary>
 	public long CalSrcPer(long srcNum)
 	{	
-		long value = GameManager.Instance.gameInfo.dia;
-		long tempDia = (value / 100) * (srcNum * 10);
+		long dia = GameManager.Instance.gameInfo.dia;
+		long tempDia = (dia / 100) * (srcNum * 10);
 		return tempDia;
 	}
 }

@@ -182,8 +182,8 @@ public class BuildBankPop : MonoBehaviour {
             {
                 // Random.Range with ints excludes the upper bound, so the step is -2..+2. The
                 // result is then clamped to -5..5.
-                int num = Random.Range(-2, 3);
-                GameManager.Instance.buildBank.interestPer += num;
+                int step = Random.Range(-2, 3);
+                GameManager.Instance.buildBank.interestPer += step;
                 if(GameManager.Instance.buildBank.interestPer < -5)
                 {
                     GameManager.Instance.buildBank.interestPer = -5;
@@ -194,8 +194,8 @@ public class BuildBankPop : MonoBehaviour {
                 }
 
                 // The step is -4..+4, and capitalPer is clamped to 15..40.
-                num = Random.Range(-4, 5);
-                GameManager.Instance.buildBank.capitalPer += num;
+                step = Random.Range(-4, 5);
+                GameManager.Instance.buildBank.capitalPer += step;
                 if (GameManager.Instance.buildBank.capitalPer < 15)
                 {
                     GameManager.Instance.buildBank.capitalPer = 15;

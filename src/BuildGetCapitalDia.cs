@@ -189,10 +189,10 @@ public class BuildGetCapitalDia : MonoBehaviour {
 	/// </summary>
 	public long CalSrcPer( long srcNum )
 	{
-		long maxSrcNum = (GameManager.Instance.gameInfo.dia  * 10);
-		long srcPer = (maxSrcNum / 100) * ( srcNum * 10);
+		long maxDia = (GameManager.Instance.gameInfo.dia  * 10);
+		long tempDia = (maxDia / 100) * ( srcNum * 10);
 
-		return srcPer;
+		return tempDia;
 	}
 
 }
