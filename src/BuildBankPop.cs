@@ -73,7 +73,7 @@ public class BuildBankPop : MonoBehaviour {
     {
         while (true)
         {
-            // Fills as bankTime falls toward tradeTime. Once the value reaches exactly 0, the
+            // Empties as bankTime rises toward tradeTime. Once the value reaches exactly 0, the
             // sub-popups are closed on the next tick.
             Progress_Bar.value = 1 - (bankTime/tradeTime);
             yield return new WaitForSeconds(1);

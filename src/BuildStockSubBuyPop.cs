@@ -361,8 +361,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 		Debug.Log("avgPrice " + avgPrice) ;	
 		
 		
-		// The average is written before dia and the count change, because it is computed from the
-		// old count.
 		GameManager.Instance.stockInfoList[slotNum].myStockAvgPrice = (int)avgPrice ;
 		GameManager.Instance.gameInfo.dia = GameManager.Instance.gameInfo.dia - needPrice ;	// 재화 관리
 		GameManager.Instance.stockInfoList[slotNum].myStockCount = GameManager.Instance.stockInfoList[slotNum].myStockCount + (int)srcNum ;
