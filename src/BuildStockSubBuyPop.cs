@@ -55,11 +55,11 @@ public class BuildStockSubBuyPop : MonoBehaviour
 		
 		// slotNum must be set before the popup is enabled, because it indexes stockInfoList here
 		// and in every button.
-		StockInfo tempInfo = GameManager.Instance.stockInfoList[slotNum] ;
+		StockInfo info = GameManager.Instance.stockInfoList[slotNum] ;
 		
-		LabelNameValue.text 			= tempInfo.name ;
-		LabelCurrentPriceValue.text 	= tempInfo.currentPrice.ToString("n0") ;
-		LabelMyStockCountValue.text 	= tempInfo.myStockCount.ToString("n0") ;
+		LabelNameValue.text 			= info.name ;
+		LabelCurrentPriceValue.text 	= info.currentPrice.ToString("n0") ;
+		LabelMyStockCountValue.text 	= info.myStockCount.ToString("n0") ;
 		
 		ButtonBuy_Label.text 			= textData.Texts[120].text ;		
 
@@ -72,10 +72,10 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	{
 		LabelSrcNum.text	= srcNum.ToString("n0") ;
 		
-		long tempPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;
+		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;
 		
 		// Shows the total cost of the chosen count, e.g. 3 shares at 1,200 shows 3,600.
-		LabelTempPrice.text	= textData.Texts[51].text + " : " + (tempPrice * srcNum).ToString("n0") ;
+		LabelTempPrice.text	= textData.Texts[51].text + " : " + (currentPrice * srcNum).ToString("n0") ;
 	}
 	
 	public void LabelSrcNumTween()
@@ -96,7 +96,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void MinusBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ;   
 		
 		
 		// The count never goes below zero.
@@ -133,7 +132,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void PlusBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		// Prices the count after the increment, so the check below stops the count from ever
 		// costing more than the balance.
@@ -181,7 +179,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _10_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(10) ;
 		
@@ -205,7 +202,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _25_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(25) ;
 		
@@ -227,7 +223,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _50_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(50) ;
 		
@@ -249,7 +244,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _75_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(75) ;
 		
@@ -271,7 +265,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	public void _100_PerBtn()
 	{
 		long currentPrice = GameManager.Instance.stockInfoList[slotNum].currentPrice ;							// 가격에 대한 정보 기반
-		long gameInfoDia = GameManager.Instance.gameInfo.dia ; 
 		
 		long tempNum = TempNumCall(100) ;
 		
@@ -300,11 +293,11 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	{
 		// 현재 주식의 갯수 + 거래할 갯수가 20억이 넘어가는지 확인
 		// 넘어가면 넘어간다고 띄우기
-		long tempCount = GameManager.Instance.stockInfoList[slotNum].myStockCount + srcNum ;
+		long totalCount = GameManager.Instance.stockInfoList[slotNum].myStockCount + srcNum ;
 		
-		Debug.Log("거래할 주식의 총 갯수 " + tempCount) ;
+		Debug.Log("거래할 주식의 총 갯수 " + totalCount) ;
 		
-		if(tempCount > 2000000000)
+		if(totalCount > 2000000000)
 		{
 			LabelMaxCountEff.gameObject.SetActive(true) ;
 			
@@ -353,7 +346,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 		
 		
 		// 현재-거래하는 주식의 갯수 + 
-		StockInfo myInfoTemp = GameManager.Instance.stockInfoList[slotNum] ;
 		// New average cost is the weighted mean of old holding and new purchase, e.g. 10 at 100
 		// plus 5 at 130 gives (1000 + 650) / 15 = 110.
 		long currentTemp = GameManager.Instance.stockInfoList[slotNum].currentPrice * srcNum ;
@@ -369,8 +361,6 @@ public class BuildStockSubBuyPop : MonoBehaviour
 		Debug.Log("avgPrice " + avgPrice) ;	
 		
 		
-		// The average is written before dia and the count change, because it is computed from the
-		// old count.
 		GameManager.Instance.stockInfoList[slotNum].myStockAvgPrice = (int)avgPrice ;
 		GameManager.Instance.gameInfo.dia = GameManager.Instance.gameInfo.dia - needPrice ;	// 재화 관리
 		GameManager.Instance.stockInfoList[slotNum].myStockCount = GameManager.Instance.stockInfoList[slotNum].myStockCount + (int)srcNum ;
@@ -400,9 +390,9 @@ public class BuildStockSubBuyPop : MonoBehaviour
 	
 		// Dividing by 100 first keeps the product inside long range for large balances but drops
 		// the remainder, e.g. 1,050 dia at 10% gives 1,000 / 100 * 10 = 100, then / 30 = 3 shares.
-		long tempNum = (gameInfoDia / 100 * per)/currentPrice ;		
+		long buyCount = (gameInfoDia / 100 * per)/currentPrice ;		
 		
-		return tempNum ;
+		return buyCount ;
 	}
 	
 	
