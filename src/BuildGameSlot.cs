@@ -36,7 +36,7 @@ public class BuildGameSlot : MonoBehaviour
 	{
 		// Passing true includes inactive children, so buildings hidden at load still land in
 		// objList.
-		Transform[] child = (Transform[])gameObject.GetComponentsInChildren<Transform>(true);
+		Transform[] child = gameObject.GetComponentsInChildren<Transform>(true);
 
 		for (int i = 0; i < child.Length; i++) 
 		{

@@ -20,7 +20,7 @@ public class BuildHighWayAction : MonoBehaviour
 	void Awake () 
 	{
 		// Only children tagged "Slot" under Cars are pooled; inactive ones are included.
-		Transform[] child = (Transform[])Cars.GetComponentsInChildren<Transform>(true);
+		Transform[] child = Cars.GetComponentsInChildren<Transform>(true);
 		
 		for (int i = 0; i < child.Length; i++) 
 		{
@@ -71,7 +71,7 @@ public class BuildHighWayAction : MonoBehaviour
 	{
 		while (true)
 		{
-			float timer = Random.Range(0f, (float)GameManager.Instance.gameInfo.maxHuman);
+			float timer = Random.Range(0f, GameManager.Instance.gameInfo.maxHuman);
 			timer = 100 - timer;
 			timer /= 40;
 

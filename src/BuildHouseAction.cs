@@ -17,7 +17,7 @@ public class BuildHouseAction : MonoBehaviour
 	// Use this for initialization
 	void Awake () 
 	{
-		Transform[] child = (Transform[])gameObject.GetComponentsInChildren<Transform>(true);
+		Transform[] child = gameObject.GetComponentsInChildren<Transform>(true);
 		
 		for (int i = 0; i < child.Length; i++) 
 		{
@@ -38,7 +38,7 @@ public class BuildHouseAction : MonoBehaviour
 		}
 
 		
-		child = (Transform[])HouseHumans.GetComponentsInChildren<Transform>(true);
+		child = HouseHumans.GetComponentsInChildren<Transform>(true);
 		
 		for (int i = 0; i < child.Length; i++) 
 		{
