@@ -42,8 +42,7 @@ public class BetterySkillUpPop : MonoBehaviour {
 	{
 		textData = GameManager.Instance.textData;
 		
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		LabelTitle.text = "LV." + buildLevel + " " +  tempList [0].name;
 		LabelExplanation.text = textData.Texts [186].text;
 		LabelExplanation2.text = textData.Texts [181].text + "\n" + textData.Texts [182].text;
@@ -76,8 +75,7 @@ public class BetterySkillUpPop : MonoBehaviour {
 	public void MinusBtn()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		if(needHuman == 0)
 		{
@@ -106,8 +104,7 @@ public class BetterySkillUpPop : MonoBehaviour {
 		}
 		
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		if(needHuman >= tempList[buildLevel].maxHuman)
 		{
@@ -129,8 +126,7 @@ public class BetterySkillUpPop : MonoBehaviour {
 	public void SkillUpBtn()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		if(tempList[buildLevel].level >= 100)
 		{
 			return;
@@ -178,8 +174,7 @@ public class BetterySkillUpPop : MonoBehaviour {
 	public void DiaChk()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		if (tempList [buildLevel].level >= 100) {
 			Background.color = Color.gray;	
 			return;

@@ -104,8 +104,7 @@ public class BuildAirCar : MonoBehaviour
 		Invoke ("PosAirCar", 4.0f);
 	
 		if (!GameManager.Instance.gameInfo.noBuildNeedWaterFlag) {
-			List<BuildInfo> buildInfo = new List<BuildInfo>();
-			buildInfo = GameManager.Instance.buildDic [5];
+			List<BuildInfo> buildInfo = GameManager.Instance.buildDic [5];
 			int buildLevel = GameManager.Instance.buildSlotDataList [slotNum].level;
 			float tempHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 

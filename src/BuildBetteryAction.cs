@@ -34,8 +34,7 @@ public class BuildBetteryAction : MonoBehaviour {
                 GameManager.Instance.gameInfo.nowExp += (long)exp;
                 GameManager.Instance.exp.ExpBarChk();
 
-                List<BuildInfo> getList = new List<BuildInfo>();
-                getList = GameManager.Instance.buildDic[9];
+                List<BuildInfo> getList = GameManager.Instance.buildDic[9];
 
                 float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
                 // Table value times the fraction of maxHuman staffed. For example value 40 with 5

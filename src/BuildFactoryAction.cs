@@ -51,8 +51,7 @@ public class BuildFactoryAction : MonoBehaviour {
                 GameManager.Instance.gameInfo.nowExp += (long)exp;
                 GameManager.Instance.exp.ExpBarChk();
 
-                List<BuildInfo> getList = new List<BuildInfo>();
-                getList = GameManager.Instance.buildDic[2];
+                List<BuildInfo> getList = GameManager.Instance.buildDic[2];
 
                 float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
                 // Not rounded, so the cast below truncates. For example 7.9 dia pays 7, and the

@@ -82,8 +82,7 @@ public class BuildHouseAction : MonoBehaviour
 
 
 
-				List<BuildInfo> list = new List<BuildInfo>();
-				list = GameManager.Instance.buildDic[0];
+				List<BuildInfo> list = GameManager.Instance.buildDic[0];
 
 
 

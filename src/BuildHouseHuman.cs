@@ -88,9 +88,8 @@ public class BuildHouseHuman : MonoBehaviour {
 
 	public void endHuman()
 	{
-		List<ResearchInfo> list = new List<ResearchInfo>();
 		// Bonus comes from research 8 at its current level.
-		list = GameManager.Instance.researchDic[8];
+		List<ResearchInfo> list = GameManager.Instance.researchDic[8];
 		int level = GameManager.Instance.researchLevelList[8];
 		int getDia = (int)list[level].value;
 

@@ -705,10 +705,9 @@ public class BuildManager : MonoBehaviour
         //건설 슬롯 끄기
         DisableBuildSrcSlot();
 
-        List<BuildInfo> tempBuild = new List<BuildInfo>();  //건설 임시 리스트
         // The entry list for the chosen building is indexed directly: name comes from entry 0 and
         // price from entry 1, so every buildDic entry needs at least two items.
-        tempBuild = GameManager.Instance.buildDic[tempNumber];
+        List<BuildInfo> tempBuild = GameManager.Instance.buildDic[tempNumber];  //건설 임시 리스트
         //건설 : 여러개여도 이름 바뀌진 않음
         Debug.Log("건설 건물 이름 : " + tempBuild[0].name +
             "   가격 : " + tempBuild[1].price);

@@ -34,8 +34,7 @@ public class BuildMartAction : MonoBehaviour {
 				}
 				GameManager.Instance.gameInfo.nowExp += (long)exp;
 				GameManager.Instance.exp.ExpBarChk();
-				List<BuildInfo> tempList = new List<BuildInfo> ();
-				tempList = GameManager.Instance.buildDic[8];
+				List<BuildInfo> tempList = GameManager.Instance.buildDic[8];
 				float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
 
 				// The /100 and *100 cancel, so the payout is value * workers / maxHuman: value 50

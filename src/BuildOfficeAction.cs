@@ -48,8 +48,7 @@ public class BuildOfficeAction : MonoBehaviour {
 				}
 				GameManager.Instance.gameInfo.nowExp += (long)exp;
 				GameManager.Instance.exp.ExpBarChk();
-				List<BuildInfo> tempList = new List<BuildInfo> ();
-				tempList = GameManager.Instance.buildDic[1];
+				List<BuildInfo> tempList = GameManager.Instance.buildDic[1];
 				float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
 				
 				float tempDia = (tempList[level].value / 100.0f) * (needHuman / tempList[level].maxHuman * 100.0f);

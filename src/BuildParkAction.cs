@@ -32,8 +32,7 @@ public class BuildParkAction : MonoBehaviour {
 				}
 				GameManager.Instance.gameInfo.nowExp += (long)exp;
 				GameManager.Instance.exp.ExpBarChk();
-				List<BuildInfo> tempList = new List<BuildInfo> ();
-				tempList = GameManager.Instance.buildDic[7];
+				List<BuildInfo> tempList = GameManager.Instance.buildDic[7];
 				float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
 
 				float tempWater = (tempList[level].value / 100.0f) * (needHuman / tempList[level].maxHuman * 100.0f);

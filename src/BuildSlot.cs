@@ -54,8 +54,7 @@ public class BuildSlot : MonoBehaviour
 
 	public void ViewInfo()
 	{
-		List<BuildInfo> info = new List<BuildInfo>();
-		info = GameManager.Instance.buildDic[slotNum];
+		List<BuildInfo> info = GameManager.Instance.buildDic[slotNum];
 
 		LabelName.text = info[0].name;
 		LabelExplanation.text = info[0].explanation;
@@ -64,8 +63,7 @@ public class BuildSlot : MonoBehaviour
 	}
 	public void ValueInfo()
 	{
-		List<BuildInfo> info = new List<BuildInfo>();
-		info = GameManager.Instance.buildDic[slotNum];
+		List<BuildInfo> info = GameManager.Instance.buildDic[slotNum];
 
 		// Each type formats its own reward line; a slotNum outside 0-9 leaves both labels
 		// unchanged.
@@ -151,8 +149,7 @@ public class BuildSlot : MonoBehaviour
 			return;
 		}
 
-		List<BuildInfo> info = new List<BuildInfo>();
-		info = GameManager.Instance.buildDic[slotNum];
+		List<BuildInfo> info = GameManager.Instance.buildDic[slotNum];
 
 		if (GameManager.Instance.gameInfo.dia >= info[1].price)
 		{
@@ -196,8 +193,7 @@ public class BuildSlot : MonoBehaviour
 			return;
 		}
 
-		List<BuildInfo> info = new List<BuildInfo>();
-		info = GameManager.Instance.buildDic[slotNum];
+		List<BuildInfo> info = GameManager.Instance.buildDic[slotNum];
 
 		// Only checks dia here; nothing in this method deducts the price.
 		if (GameManager.Instance.gameInfo.dia < info[1].price)

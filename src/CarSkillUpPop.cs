@@ -42,8 +42,7 @@ public class CarSkillUpPop : MonoBehaviour {
 		textData = GameManager.Instance.textData;
 		
 		
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		LabelTitle.text = "LV." + buildLevel + " " +  tempList [0].name;
 		LabelExplanation.text = textData.Texts [169].text;
 		LabelExplanation2.text = textData.Texts [170].text + "\n" + textData.Texts [171].text;
@@ -86,8 +85,7 @@ public class CarSkillUpPop : MonoBehaviour {
 	public void MinusBtn()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		if(needHuman == 0)
 		{
@@ -115,8 +113,7 @@ public class CarSkillUpPop : MonoBehaviour {
 		}
 		
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		if(needHuman >= tempList[buildLevel].maxHuman)
 		{
@@ -137,8 +134,7 @@ public class CarSkillUpPop : MonoBehaviour {
 	public void SkillUpBtn()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		if(tempList[buildLevel].level >= 100)
 		{
 			return;
@@ -185,8 +181,7 @@ public class CarSkillUpPop : MonoBehaviour {
 	public void DiaChk()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		if(tempList[buildLevel].level >= 100)
 		{
 			Background.color = Color.gray;

@@ -41,8 +41,7 @@ public class FactorySkillUpPop : MonoBehaviour {
 	{
 		textData = GameManager.Instance.textData;
 		
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		LabelTitle.text = "LV." + buildLevel + " " +  tempList [0].name;
 		LabelExplanation.text = textData.Texts [149].text;
 		LabelExplanation2.text = textData.Texts [150].text + "\n" + textData.Texts [141].text;
@@ -76,8 +75,7 @@ public class FactorySkillUpPop : MonoBehaviour {
 	public void MinusBtn()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		if(needHuman == 0)
 		{
@@ -105,8 +103,7 @@ public class FactorySkillUpPop : MonoBehaviour {
 		}
 		
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		if(needHuman >= tempList[buildLevel].maxHuman)
 		{
@@ -127,8 +124,7 @@ public class FactorySkillUpPop : MonoBehaviour {
 	public void SkillUpBtn()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		if(tempList[buildLevel].level >= 100)
 		{
 			return;
@@ -171,8 +167,7 @@ public class FactorySkillUpPop : MonoBehaviour {
 	public void DiaChk()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = new List<BuildInfo> ();
-		tempList = GameManager.Instance.buildDic [buildNum];
+		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		// At max level the button is greyed, as in the other skill-up popups.
 		if(tempList[buildLevel].level >= 100)
 		{

@@ -40,8 +40,7 @@ public class HouseSkillUpPop : MonoBehaviour
     public void ViewInfo()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         // Index 0 supplies the display name, whatever the current level is.
         LabelTitle.text = "LV." + buildLevel + " " + buildInfo[0].name;
@@ -73,8 +72,7 @@ public class HouseSkillUpPop : MonoBehaviour
     public void SkillUpBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         if(buildInfo[buildLevel].level >= 100) return;
 
@@ -136,8 +134,7 @@ public class HouseSkillUpPop : MonoBehaviour
     public void DiaChk()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         // At the cap the button is grey whatever diamonds the player holds.
         if (buildInfo[buildLevel].level >= 100)

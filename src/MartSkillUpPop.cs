@@ -39,8 +39,7 @@ public class MartSkillUpPop : MonoBehaviour
     public void ViewInfo()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         LabelTitle.text = "LV." + buildLevel + " " + buildInfo[0].name;
 
@@ -77,8 +76,7 @@ public class MartSkillUpPop : MonoBehaviour
     public void MinusBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
         // Stopping at zero keeps both the slot count and nowHuman from being decremented past an
@@ -108,8 +106,7 @@ public class MartSkillUpPop : MonoBehaviour
         }
 
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
         // The per-slot cap comes from the current level's maxHuman, so a level-up can raise it.
@@ -135,8 +132,7 @@ public class MartSkillUpPop : MonoBehaviour
     public void SkillUpBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         if (buildInfo[buildLevel].level >= 100) return;
 
@@ -188,8 +184,7 @@ public class MartSkillUpPop : MonoBehaviour
     public void DiaChk()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         // At the cap the button is grey whatever diamonds the player holds.
         if (buildInfo[buildLevel].level >= 100)

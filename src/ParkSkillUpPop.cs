@@ -39,8 +39,7 @@ public class ParkSkillUpPop : MonoBehaviour
     public void ViewInfo()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         LabelTitle.text = "LV." + buildLevel + " " + buildInfo[0].name;
 
@@ -76,8 +75,7 @@ public class ParkSkillUpPop : MonoBehaviour
     public void MinusBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
         // Stopping at zero keeps both counters from being decremented past an empty slot.
@@ -106,8 +104,7 @@ public class ParkSkillUpPop : MonoBehaviour
         }
 
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
         // The per-slot cap comes from the current level's maxHuman.
@@ -132,8 +129,7 @@ public class ParkSkillUpPop : MonoBehaviour
     public void SkillUpBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         if (buildInfo[buildLevel].level >= 100) return;
 
@@ -185,8 +181,7 @@ public class ParkSkillUpPop : MonoBehaviour
     public void DiaChk()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         // At the cap the button is grey whatever diamonds the player holds.
         if (buildInfo[buildLevel].level >= 100)

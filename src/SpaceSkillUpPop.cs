@@ -39,8 +39,7 @@ public class SpaceSkillUpPop : MonoBehaviour
     public void ViewInfo()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         LabelTitle.text = "LV." + buildLevel + " " + buildInfo[0].name;
 
@@ -77,8 +76,7 @@ public class SpaceSkillUpPop : MonoBehaviour
     public void MinusBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
         // Stopping at zero keeps both counters from being decremented past an empty slot.
@@ -112,8 +110,7 @@ public class SpaceSkillUpPop : MonoBehaviour
         }
 
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
         // The per-slot cap comes from the current level's maxHuman. At the cap the method returns
@@ -144,8 +141,7 @@ public class SpaceSkillUpPop : MonoBehaviour
     public void SkillUpBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         if (buildInfo[buildLevel].level >= 20) return; //우주센터 최고레벨 20
 
@@ -202,8 +198,7 @@ public class SpaceSkillUpPop : MonoBehaviour
     public void DiaChk()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         // The cap here is 20. At the cap the button is grey whatever diamonds the player holds.
         if (buildInfo[buildLevel].level >= 20)
