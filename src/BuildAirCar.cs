@@ -58,11 +58,10 @@ public class BuildAirCar : MonoBehaviour
 
 		// The destination is relative to the home plot because the airship's local position is
 		// measured from the home plot.
-		Vector3 tempPos = 
+		endPos = 
 			GameManager.Instance.buildManager.buildGameSlotList [NumList[tempNum]].transform.localPosition -
 				GameManager.Instance.buildManager.buildGameSlotList [slotNum].transform.localPosition ;
 
-		endPos = tempPos;
 		posNum = NumList [tempNum];
 		MoveAirCar ();
 	}

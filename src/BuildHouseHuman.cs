@@ -56,9 +56,7 @@ public class BuildHouseHuman : MonoBehaviour {
 		
 	
 		// Offset between plots, since the resident moves in its house's local space.
-		Vector3 pos = GameManager.Instance.buildManager.buildGameSlotList[chkList[chkSlotNum]].transform.localPosition -				              GameManager.Instance.buildManager.buildGameSlotList[slotNum].transform.localPosition; 
-
-		endPos = pos;
+		endPos = GameManager.Instance.buildManager.buildGameSlotList[chkList[chkSlotNum]].transform.localPosition -				              GameManager.Instance.buildManager.buildGameSlotList[slotNum].transform.localPosition; 
 		
 		MoveHuman();
 	}
