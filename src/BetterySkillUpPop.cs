@@ -48,15 +48,15 @@ public class BetterySkillUpPop : MonoBehaviour {
 		LabelExplanation2.text = textData.Texts [181].text + "\n" + textData.Texts [182].text;
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		// Share of the worker cap filled, as a percent: 3 of 4 workers shows "75%".
-		float tempNeedHuman = (needHuman / tempList[buildLevel].maxHuman * 100.0f);
+		float per = (needHuman / tempList[buildLevel].maxHuman * 100.0f);
 		LabelneedHuman.text = textData.Texts [143].text + " " + needHuman.ToString () + " / " + tempList [buildLevel].maxHuman.ToString () + " " + textData.Texts [142].text
-			+ "     |     " + tempNeedHuman.ToString("0") + "%";
+			+ "     |     " + per.ToString("0") + "%";
 		LabelInfo.text = textData.Texts [134].text;
 
 		// Same formula as the timed payout, value * workers / maxHuman, so the label matches what
 		// each cycle grants.
-		float tempPer = (tempList[buildLevel].value / 100.0f) * (needHuman / tempList[buildLevel].maxHuman * 100.0f);
-		LabelStat.text = textData.Texts [187].text + " +" + tempList[buildLevel].value.ToString ("n0") + "\n\n" + textData.Texts [188].text + " : + " + tempPer.ToString ("n0") + "";
+		float nowValue = (tempList[buildLevel].value / 100.0f) * (needHuman / tempList[buildLevel].maxHuman * 100.0f);
+		LabelStat.text = textData.Texts [187].text + " +" + tempList[buildLevel].value.ToString ("n0") + "\n\n" + textData.Texts [188].text + " : + " + nowValue.ToString ("n0") + "";
 
 		// Level 100 is the top; below it the table must hold an entry at buildLevel + 1 for the
 		// next price.

@@ -48,26 +48,26 @@ public class CarSkillUpPop : MonoBehaviour {
 		LabelExplanation2.text = textData.Texts [170].text + "\n" + textData.Texts [171].text;
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		// Percent of the worker cap filled: 2 of 5 workers shows "40%".
-		float tempNeedHuman = (needHuman / tempList[buildLevel].maxHuman * 100.0f);
+		float per = (needHuman / tempList[buildLevel].maxHuman * 100.0f);
 		LabelneedHuman.text = textData.Texts [143].text + " " + needHuman.ToString () + " / " + tempList [buildLevel].maxHuman.ToString () + " " + textData.Texts [142].text
-			+ "     |     " + tempNeedHuman.ToString("0") + "%";
+			+ "     |     " + per.ToString("0") + "%";
 		LabelInfo.text = textData.Texts [134].text;
 
 		// Equals value * workers / maxHuman; the /100 and *100 cancel out.
-		float tempPer = (tempList[buildLevel].value / 100.0f) * (needHuman / tempList[buildLevel].maxHuman * 100.0f);
+		float nowValue = (tempList[buildLevel].value / 100.0f) * (needHuman / tempList[buildLevel].maxHuman * 100.0f);
 		// A third of the level by integer division, kept between 1 and 10: level 2 shows 1, level
 		// 20 shows 6, level 40 shows 10.
-		int tempLevelPer = GameManager.Instance.buildSlotDataList [slotNum].level / 3;
-		if(tempLevelPer == 0)
+		int carCount = GameManager.Instance.buildSlotDataList [slotNum].level / 3;
+		if(carCount == 0)
 		{
-			tempLevelPer = 1;	
+			carCount = 1;	
 		}
-		if(tempLevelPer > 10)
+		if(carCount > 10)
 		{
-			tempLevelPer = 10;	
+			carCount = 10;	
 		}
-		LabelStat.text = "[3399ff]" + textData.Texts [144].text + " +" + tempList[buildLevel].value.ToString ("n0") + "\n" + textData.Texts [168].text + tempPer.ToString ("n0") + "[-]" 
-			+ "\n\n[9999cc]" + textData.Texts [172].text+tempLevelPer.ToString() + "[-]";
+		LabelStat.text = "[3399ff]" + textData.Texts [144].text + " +" + tempList[buildLevel].value.ToString ("n0") + "\n" + textData.Texts [168].text + nowValue.ToString ("n0") + "[-]" 
+			+ "\n\n[9999cc]" + textData.Texts [172].text+carCount.ToString() + "[-]";
 
 		// Above level 99 there is no next price to read, so the button shows MAX.
 		if(buildLevel < 100)

@@ -47,17 +47,17 @@ public class FactorySkillUpPop : MonoBehaviour {
 		LabelExplanation2.text = textData.Texts [150].text + "\n" + textData.Texts [141].text;
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		// Percent of the worker cap filled: 1 of 4 workers shows "25%".
-		float tempNeedHuman = (needHuman / tempList[buildLevel].maxHuman * 100.0f);
+		float per = (needHuman / tempList[buildLevel].maxHuman * 100.0f);
 		LabelneedHuman.text = textData.Texts [143].text + " " + needHuman.ToString () + " / " + tempList [buildLevel].maxHuman.ToString () + " " + textData.Texts [142].text
-			+ "     |     " + tempNeedHuman.ToString("0") + "%";
+			+ "     |     " + per.ToString("0") + "%";
 		LabelInfo.text = textData.Texts [134].text;
 
 		// Matches the payout formula, value * workers / maxHuman.
-		float tempPer = (tempList[buildLevel].value / 100.0f) * (needHuman / tempList[buildLevel].maxHuman * 100.0f);
+		float nowValue = (tempList[buildLevel].value / 100.0f) * (needHuman / tempList[buildLevel].maxHuman * 100.0f);
 		// Half the level as a percent, in float so odd levels keep the .5: level 7 shows "3.5%".
-		float tempLevelPer = buildLevel / 2.0f;
-		LabelStat.text = "[3399ff]" + textData.Texts [144].text + " +" + tempList[buildLevel].value.ToString ("n0") + "\n" + textData.Texts [295].text + tempPer.ToString ("n0") + "[-]" 
-			+ "\n\n[ff0066]" + textData.Texts [148].text+tempLevelPer.ToString() + "%[-]";
+		float rubyPer = buildLevel / 2.0f;
+		LabelStat.text = "[3399ff]" + textData.Texts [144].text + " +" + tempList[buildLevel].value.ToString ("n0") + "\n" + textData.Texts [295].text + nowValue.ToString ("n0") + "[-]" 
+			+ "\n\n[ff0066]" + textData.Texts [148].text+rubyPer.ToString() + "%[-]";
 
 		// Level 100 is the top; below it the entry at buildLevel + 1 is needed for the price.
 		if(buildLevel < 100)

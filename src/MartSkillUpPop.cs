@@ -55,8 +55,8 @@ public class MartSkillUpPop : MonoBehaviour
 
         // The effect scales linearly with staffing. It works out to value * needHuman / maxHuman,
         // so a value of 50 with 3 of 10 workers gives 15.
-        float def2 = ((buildInfo[buildLevel].value / 100f) * ((needHuman / buildInfo[buildLevel].maxHuman) * 100f));
-        LabelStat.text = textData.Texts[184].text + " +" + buildInfo[buildLevel].value.ToString("n0") + "\n\n" + textData.Texts[185].text + " : + " + def2.ToString("n0");
+        float nowValue = ((buildInfo[buildLevel].value / 100f) * ((needHuman / buildInfo[buildLevel].maxHuman) * 100f));
+        LabelStat.text = textData.Texts[184].text + " +" + buildInfo[buildLevel].value.ToString("n0") + "\n\n" + textData.Texts[185].text + " : + " + nowValue.ToString("n0");
 
         // At the cap there is no next entry to price, so the button shows MAX.
         if(buildLevel < 100)

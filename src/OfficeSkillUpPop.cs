@@ -55,8 +55,8 @@ public class OfficeSkillUpPop : MonoBehaviour
 
         // The effect is value * needHuman / maxHuman. For example, a value of 80 with 5 of 20
         // workers gives 20.
-        float def2 = ((buildInfo[buildLevel].value / 100f) * ((needHuman / buildInfo[buildLevel].maxHuman) * 100f));
-        LabelStat.text = textData.Texts[144].text + " +" + buildInfo[buildLevel].value.ToString("n0") + "\n\n" + textData.Texts[145].text + def2.ToString("n0");
+        float nowValue = ((buildInfo[buildLevel].value / 100f) * ((needHuman / buildInfo[buildLevel].maxHuman) * 100f));
+        LabelStat.text = textData.Texts[144].text + " +" + buildInfo[buildLevel].value.ToString("n0") + "\n\n" + textData.Texts[145].text + nowValue.ToString("n0");
 
         // At the cap there is no next entry to price, so the button shows MAX.
         if(buildLevel < 100)

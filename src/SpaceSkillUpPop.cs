@@ -55,8 +55,8 @@ public class SpaceSkillUpPop : MonoBehaviour
 
         // The effect is value * needHuman / maxHuman. For example, a value of 60 with 4 of 16
         // workers gives 15.
-        float firedamage = ((buildInfo[buildLevel].value / 100f) * ((needHuman / buildInfo[buildLevel].maxHuman) * 100f));
-        LabelStat.text = textData.Texts[176].text + " +" + buildInfo[buildLevel].value.ToString("n0") + "\n\n" + textData.Texts[177].text + firedamage.ToString("n0");
+        float nowValue = ((buildInfo[buildLevel].value / 100f) * ((needHuman / buildInfo[buildLevel].maxHuman) * 100f));
+        LabelStat.text = textData.Texts[176].text + " +" + buildInfo[buildLevel].value.ToString("n0") + "\n\n" + textData.Texts[177].text + nowValue.ToString("n0");
 
         // The cap here is 20, not 100. At the cap there is no next price to show, so the button
         // shows MAX.
