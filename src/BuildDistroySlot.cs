@@ -33,18 +33,18 @@ public class BuildDistroySlot : MonoBehaviour {
 
     public void DistroyBtn()
     {
-        bool checkFlag = false;
+        bool anyBuilt = false;
         // Demolish mode is only entered if at least one slot holds a building, meaning a level
         // above 0.
         for (int i = 0; i < GameManager.Instance.buildSlotDataList.Count; i++)
         {
             if (GameManager.Instance.buildSlotDataList[i].level > 0)
             {
-                checkFlag = true;
+                anyBuilt = true;
                 break;
             }
         }
-        if (checkFlag == false)
+        if (anyBuilt == false)
             return;
 
         GameManager.Instance.mainPopAction.CloseMainPop();

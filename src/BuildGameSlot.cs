@@ -216,8 +216,8 @@ public class BuildGameSlot : MonoBehaviour
 	/// </summary>
 	public void ViewCurrentBuildImg()
 	{
-		int num = GameManager.Instance.buildSlotDataList[slotNum].number;
-		switch( num )
+		int buildNum = GameManager.Instance.buildSlotDataList[slotNum].number;
+		switch( buildNum )
 		{
 		case 0:
 			skillUpBuildIcon.spriteName = "House10";

@@ -40,7 +40,7 @@ public class BuildManager : MonoBehaviour
     public GameObject BuildDistoroyPop;   //건물 철거시 팝업
 
     public GameObject LabelEff;
-    private bool flag;
+    private bool popOpened;
 
     //건설 오브젝트 리스트 생성자
     void Awake()
@@ -48,14 +48,14 @@ public class BuildManager : MonoBehaviour
         //건설 슬롯 리스트 : 자식 중에 Slot이 붙은 오브젝트가 있으면 list에 계속 추가
         Transform[] tempBuildSlot = BuildPop_Grid.GetComponentsInChildren<Transform>(true);
 
-        int num = 0;
+        int slotNum = 0;
         for (int i = 0; i < tempBuildSlot.Length; i++)
         {
             if (tempBuildSlot[i].CompareTag("Slot"))
             {
                 buildSlotList.Add(tempBuildSlot[i].gameObject);       //리스트에 슬롯 추가
-                buildSlotList[num].GetComponent<BuildSlot>().slotNum = num; //번호 추가
-                num++;
+                buildSlotList[slotNum].GetComponent<BuildSlot>().slotNum = slotNum; //번호 추가
+                slotNum++;
             }
         }
         //다리 오브젝트 찾기 : 자식 중에 Bridge가 붙은 오브젝트가 있으면 list에 계속 추가
@@ -70,14 +70,14 @@ public class BuildManager : MonoBehaviour
 
         //실제 건물 위치 슬롯
         Transform[] tempBuildGameSlot = BuildObjSlots.GetComponentsInChildren<Transform>(true);
-        num = 0;
+        slotNum = 0;
         for (int i = 0; i < tempBuildGameSlot.Length; i++)
         {
             if (tempBuildGameSlot[i].CompareTag("Slot"))
             {
                 buildGameSlotList.Add(tempBuildGameSlot[i].gameObject);       //리스트에 슬롯 추가
-                buildGameSlotList[num].GetComponent<BuildGameSlot>().slotNum = num; //번호 추가
-                num++;
+                buildGameSlotList[slotNum].GetComponent<BuildGameSlot>().slotNum = slotNum; //번호 추가
+                slotNum++;
             }
         }
     }
@@ -137,14 +137,14 @@ public class BuildManager : MonoBehaviour
             //번호가 있을 때만
             if (GameManager.Instance.buildSlotDataList[i].level != 0)
             {
-                int num = GameManager.Instance.buildSlotDataList[i].number;     //건물 번호
+                int buildNum = GameManager.Instance.buildSlotDataList[i].number;     //건물 번호
                 int level = GameManager.Instance.buildSlotDataList[i].level;    //건물 레벨
 
-                this.buildGameSlotList[i].GetComponent<BuildGameSlot>().objList[num].SetActive(true);
+                this.buildGameSlotList[i].GetComponent<BuildGameSlot>().objList[buildNum].SetActive(true);
                 GameManager.Instance.buildManager.buildGameSlotList[i].GetComponent<BuildGameSlot>().LevelBuild();
 
                 //주택 : 주택 스킬 바뀜
-                if (num == 0)
+                if (buildNum == 0)
                 {
                     // Saved level is divided by 5 before it reaches the action, then clamped to
                     // 1..10; for example level 3 gives 0 and becomes 1, level 27 gives 5, and
@@ -155,10 +155,10 @@ public class BuildManager : MonoBehaviour
                     if (level > 10)
                         level = 10;     //만렙 10레벨
 
-                    this.buildGameSlotList[i].GetComponent<BuildGameSlot>().objList[num].GetComponent<BuildHouseAction>().BuildAction(level);
+                    this.buildGameSlotList[i].GetComponent<BuildGameSlot>().objList[buildNum].GetComponent<BuildHouseAction>().BuildAction(level);
                 }
                 //사무실
-                if (num == 1)
+                if (buildNum == 1)
                 {
                     level /= 5;
                     if (level == 0)
@@ -166,10 +166,10 @@ public class BuildManager : MonoBehaviour
                     if (level > 10)
                         level = 10;     //만렙 10레벨
 
-                    this.buildGameSlotList[i].GetComponent<BuildGameSlot>().objList[num].GetComponent<BuildOfficeAction>().BuildAction(level);
+                    this.buildGameSlotList[i].GetComponent<BuildGameSlot>().objList[buildNum].GetComponent<BuildOfficeAction>().BuildAction(level);
                 }
                 //공장
-                if (num == 2)
+                if (buildNum == 2)
                 {
                     level /= 5;
                     if (level == 0)
@@ -177,7 +177,7 @@ public class BuildManager : MonoBehaviour
                     if (level > 10)
                         level = 10;     //만렙 10레벨
 
-                    this.buildGameSlotList[i].GetComponent<BuildGameSlot>().objList[num].GetComponent<BuildFactoryAction>().BuildAction(level);
+                    this.buildGameSlotList[i].GetComponent<BuildGameSlot>().objList[buildNum].GetComponent<BuildFactoryAction>().BuildAction(level);
                 }
             }
         }
@@ -896,14 +896,14 @@ public class BuildManager : MonoBehaviour
                 // second. The next regular charge is counted only after the shortage ends and this
                 // wait resumes.
                 GameManager.Instance.gameInfo.noBuildNeedWaterFlag = true;
-                bool tempFlag = false;
+                bool waterPaid = false;
 
 
 
                 // While water is short, the warning label is refreshed each second and empty slots
                 // are skipped; when water reaches the upkeep amount, it is charged once, the slot
                 // effects are cleared and the label fades.
-                while (!tempFlag)
+                while (!waterPaid)
                 {
                     yield return new WaitForSeconds(1.0f);
                     //물 부족 레이블 켜기
@@ -923,7 +923,7 @@ public class BuildManager : MonoBehaviour
                     // nowWater >= buildWater 가 되면 종료
                     if (GameManager.Instance.gameInfo.nowWater >= GameManager.Instance.gameInfo.buildNeedWater)
                     {
-                        tempFlag = true;
+                        waterPaid = true;
 
                         GameManager.Instance.gameInfo.nowWater -= GameManager.Instance.gameInfo.buildNeedWater;
                         GameManager.Instance.resourceChk.ViewInfo();
@@ -976,9 +976,9 @@ public class BuildManager : MonoBehaviour
     public void BuildPopInfoView()
     {
         //팝업 처음 켜졌으면 그만!
-        if (!flag)
+        if (!popOpened)
         {
-            flag = true;
+            popOpened = true;
             return;
         }
 

@@ -87,8 +87,8 @@ public class BuildSlot : MonoBehaviour
 				break;
 			// Types 3 and 4 are limited to one each, so once built the price reads MAX.
 			case 3:
-				bool flag = ChkBuild(false, slotNum);
-				if (!flag)
+				bool built = ChkBuild(false, slotNum);
+				if (!built)
 				{
                     LabelValue.text = textData.Texts[63].text;
                     LabelPrice.text = info[1].price.ToString("n0");
@@ -100,8 +100,8 @@ public class BuildSlot : MonoBehaviour
 				}
 				break;
 			case 4:
-				flag = ChkBuild(false, slotNum);
-				if (!flag)
+				built = ChkBuild(false, slotNum);
+				if (!built)
 				{
 					LabelValue.text = textData.Texts[63].text;
 					LabelPrice.text = info[1].price.ToString("n0");
@@ -167,16 +167,16 @@ public class BuildSlot : MonoBehaviour
 		switch (slotNum)
 		{
 			case 3:
-				bool flag = ChkBuild(false, slotNum);
-				if (flag)
+				bool built = ChkBuild(false, slotNum);
+				if (built)
 				{
 					SpriteOutLine.color = Color.gray;
 					Btn_Background.color = Color.gray;
 				}
 				break;
 			case 4:
-				flag = ChkBuild(false, slotNum);
-				if (flag)
+				built = ChkBuild(false, slotNum);
+				if (built)
 				{
 					SpriteOutLine.color = Color.gray;
 					Btn_Background.color = Color.gray;
@@ -206,16 +206,16 @@ public class BuildSlot : MonoBehaviour
 		switch (slotNum)
 		{
 			case 3:
-				bool flag = ChkBuild(false, slotNum);
-				if (flag)
+				bool built = ChkBuild(false, slotNum);
+				if (built)
 				{
 					Debug.Log("★ 은행이 이미 지어진 건물이 있음");
 					return;
 				}
 				break;
 			case 4:
-				flag = ChkBuild(false, slotNum);
-				if (flag)
+				built = ChkBuild(false, slotNum);
+				if (built)
 				{
 					Debug.Log("★ 주식회사가 이미 지어진 건물이 있음");
 					return;
