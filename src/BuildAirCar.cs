@@ -54,15 +54,15 @@ public class BuildAirCar : MonoBehaviour
 		if (NumList.Count == 0)
 			NumList.Add (slotNum);
 
-		int tempNum = Random.Range (0, NumList.Count);
+		int pickNum = Random.Range (0, NumList.Count);
 
 		// The destination is relative to the home plot because the airship's local position is
 		// measured from the home plot.
 		endPos = 
-			GameManager.Instance.buildManager.buildGameSlotList [NumList[tempNum]].transform.localPosition -
+			GameManager.Instance.buildManager.buildGameSlotList [NumList[pickNum]].transform.localPosition -
 				GameManager.Instance.buildManager.buildGameSlotList [slotNum].transform.localPosition ;
 
-		posNum = NumList [tempNum];
+		posNum = NumList [pickNum];
 		MoveAirCar ();
 	}
 

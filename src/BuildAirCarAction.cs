@@ -37,16 +37,16 @@ public class BuildAirCarAction : MonoBehaviour
 
 		// For example, level 7 gives 2 airships; level 35 is capped at 10, so airCarList needs ten
 		// entries.
-		int tempNum = GameManager.Instance.buildSlotDataList [slotNum].level / 3;
+		int carCount = GameManager.Instance.buildSlotDataList [slotNum].level / 3;
 
-		if (tempNum == 0) {
-			tempNum = 1;
+		if (carCount == 0) {
+			carCount = 1;
 		}
-		if (tempNum > 10) {
-			tempNum = 10;
+		if (carCount > 10) {
+			carCount = 10;
 		}
 
-		for (int i = 0; i < tempNum; i++) {
+		for (int i = 0; i < carCount; i++) {
 			if(airCarList[i].activeSelf){
 				continue;
 			}

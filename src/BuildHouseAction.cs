@@ -129,12 +129,12 @@ public class BuildHouseAction : MonoBehaviour
 		{
 			int slotNum = gameObject.transform.parent.GetComponent<BuildGameSlot>().slotNum;
 			// One resident per two levels, capped at the number of resident objects.
-			int level = GameManager.Instance.buildSlotDataList[slotNum].level / 2;
+			int humanCount = GameManager.Instance.buildSlotDataList[slotNum].level / 2;
 
-			if( level > HumanList.Count)
-				level = HumanList.Count;
+			if( humanCount > HumanList.Count)
+				humanCount = HumanList.Count;
 
-			for (int i = 0; i < level; i++)
+			for (int i = 0; i < humanCount; i++)
 			{
 				if( HumanList[i].activeSelf )
 					continue ;

@@ -69,8 +69,8 @@ public class BuildHouseHuman : MonoBehaviour {
 		ht.Clear();
 		
 		
-		float animationSpeed = UnityEngine.Random.Range(10f, 20f);
-		ht.Add("time", animationSpeed);
+		float moveTime = UnityEngine.Random.Range(10f, 20f);
+		ht.Add("time", moveTime);
 		ht.Add("name", "test");
 		ht.Add("easeType", iTween.EaseType.linear);
 		ht.Add("islocal", true);

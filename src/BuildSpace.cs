@@ -99,13 +99,13 @@ public class BuildSpace : MonoBehaviour
 
 			// Ruby chance in percent is level / 2, at least 1; e.g. level 10 gives about 5% ruby,
 			// 95% dia.
-			int tempLv = level / 2;
-			if(tempLv == 0)
+			int rubyPer = level / 2;
+			if(rubyPer == 0)
 			{
-				tempLv = 1;
+				rubyPer = 1;
 			}
 
-			if (per > tempLv)
+			if (per > rubyPer)
 			{
 				// Dia range scales with level, e.g. level 4 gives 10,000 to 19,999 (int
 				// Random.Range excludes the upper bound).
