@@ -55,7 +55,7 @@ public class BuildBridgeSlot : MonoBehaviour {
         if (getLv == maxLavel)
         {
             SpriteOutLine.color = Color.gray;
-            Btn_Background.color = Color.gray; ;
+            Btn_Background.color = Color.gray;
             return;
         }
         else if (GameManager.Instance.gameInfo.dia >= getList[getLv + 1].price)
