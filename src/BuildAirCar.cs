@@ -54,16 +54,15 @@ public class BuildAirCar : MonoBehaviour
 		if (NumList.Count == 0)
 			NumList.Add (slotNum);
 
-		int tempNum = Random.Range (0, NumList.Count);
+		int pickNum = Random.Range (0, NumList.Count);
 
 		// The destination is relative to the home plot because the airship's local position is
 		// measured from the home plot.
-		Vector3 tempPos = 
-			GameManager.Instance.buildManager.buildGameSlotList [NumList[tempNum]].transform.localPosition -
+		endPos = 
+			GameManager.Instance.buildManager.buildGameSlotList [NumList[pickNum]].transform.localPosition -
 				GameManager.Instance.buildManager.buildGameSlotList [slotNum].transform.localPosition ;
 
-		endPos = tempPos;
-		posNum = NumList [tempNum];
+		posNum = NumList [pickNum];
 		MoveAirCar ();
 	}
 
@@ -104,8 +103,7 @@ public class BuildAirCar : MonoBehaviour
 		Invoke ("PosAirCar", 4.0f);
 	
 		if (!GameManager.Instance.gameInfo.noBuildNeedWaterFlag) {
-			List<BuildInfo> buildInfo = new List<BuildInfo>();
-			buildInfo = GameManager.Instance.buildDic [5];
+			List<BuildInfo> buildInfo = GameManager.Instance.buildDic [5];
 			int buildLevel = GameManager.Instance.buildSlotDataList [slotNum].level;
 			float tempHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 

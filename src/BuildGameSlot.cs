@@ -36,7 +36,7 @@ public class BuildGameSlot : MonoBehaviour
 	{
 		// Passing true includes inactive children, so buildings hidden at load still land in
 		// objList.
-		Transform[] child = (Transform[])gameObject.GetComponentsInChildren<Transform>(true);
+		Transform[] child = gameObject.GetComponentsInChildren<Transform>(true);
 
 		for (int i = 0; i < child.Length; i++) 
 		{
@@ -216,8 +216,8 @@ public class BuildGameSlot : MonoBehaviour
 	/// </summary>
 	public void ViewCurrentBuildImg()
 	{
-		int num = GameManager.Instance.buildSlotDataList[slotNum].number;
-		switch( num )
+		int buildNum = GameManager.Instance.buildSlotDataList[slotNum].number;
+		switch( buildNum )
 		{
 		case 0:
 			skillUpBuildIcon.spriteName = "House10";

@@ -17,7 +17,7 @@ public class BuildHouseAction : MonoBehaviour
 	// Use this for initialization
 	void Awake () 
 	{
-		Transform[] child = (Transform[])gameObject.GetComponentsInChildren<Transform>(true);
+		Transform[] child = gameObject.GetComponentsInChildren<Transform>(true);
 		
 		for (int i = 0; i < child.Length; i++) 
 		{
@@ -38,7 +38,7 @@ public class BuildHouseAction : MonoBehaviour
 		}
 
 		
-		child = (Transform[])HouseHumans.GetComponentsInChildren<Transform>(true);
+		child = HouseHumans.GetComponentsInChildren<Transform>(true);
 		
 		for (int i = 0; i < child.Length; i++) 
 		{
@@ -82,8 +82,7 @@ public class BuildHouseAction : MonoBehaviour
 
 
 
-				List<BuildInfo> list = new List<BuildInfo>();
-				list = GameManager.Instance.buildDic[0];
+				List<BuildInfo> list = GameManager.Instance.buildDic[0];
 
 
 
@@ -130,12 +129,12 @@ public class BuildHouseAction : MonoBehaviour
 		{
 			int slotNum = gameObject.transform.parent.GetComponent<BuildGameSlot>().slotNum;
 			// One resident per two levels, capped at the number of resident objects.
-			int level = GameManager.Instance.buildSlotDataList[slotNum].level / 2;
+			int humanCount = GameManager.Instance.buildSlotDataList[slotNum].level / 2;
 
-			if( level > HumanList.Count)
-				level = HumanList.Count;
+			if( humanCount > HumanList.Count)
+				humanCount = HumanList.Count;
 
-			for (int i = 0; i < level; i++)
+			for (int i = 0; i < humanCount; i++)
 			{
 				if( HumanList[i].activeSelf )
 					continue ;

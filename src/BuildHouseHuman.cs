@@ -56,9 +56,7 @@ public class BuildHouseHuman : MonoBehaviour {
 		
 	
 		// Offset between plots, since the resident moves in its house's local space.
-		Vector3 pos = GameManager.Instance.buildManager.buildGameSlotList[chkList[chkSlotNum]].transform.localPosition -				              GameManager.Instance.buildManager.buildGameSlotList[slotNum].transform.localPosition; 
-
-		endPos = pos;
+		endPos = GameManager.Instance.buildManager.buildGameSlotList[chkList[chkSlotNum]].transform.localPosition -				              GameManager.Instance.buildManager.buildGameSlotList[slotNum].transform.localPosition; 
 		
 		MoveHuman();
 	}
@@ -71,8 +69,8 @@ public class BuildHouseHuman : MonoBehaviour {
 		ht.Clear();
 		
 		
-		float animationSpeed = UnityEngine.Random.Range(10f, 20f);
-		ht.Add("time", animationSpeed);
+		float moveTime = UnityEngine.Random.Range(10f, 20f);
+		ht.Add("time", moveTime);
 		ht.Add("name", "test");
 		ht.Add("easeType", iTween.EaseType.linear);
 		ht.Add("islocal", true);
@@ -88,9 +86,8 @@ public class BuildHouseHuman : MonoBehaviour {
 
 	public void endHuman()
 	{
-		List<ResearchInfo> list = new List<ResearchInfo>();
 		// Bonus comes from research 8 at its current level.
-		list = GameManager.Instance.researchDic[8];
+		List<ResearchInfo> list = GameManager.Instance.researchDic[8];
 		int level = GameManager.Instance.researchLevelList[8];
 		int getDia = (int)list[level].value;
 

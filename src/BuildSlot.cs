@@ -54,8 +54,7 @@ public class BuildSlot : MonoBehaviour
 
 	public void ViewInfo()
 	{
-		List<BuildInfo> info = new List<BuildInfo>();
-		info = GameManager.Instance.buildDic[slotNum];
+		List<BuildInfo> info = GameManager.Instance.buildDic[slotNum];
 
 		LabelName.text = info[0].name;
 		LabelExplanation.text = info[0].explanation;
@@ -64,8 +63,7 @@ public class BuildSlot : MonoBehaviour
 	}
 	public void ValueInfo()
 	{
-		List<BuildInfo> info = new List<BuildInfo>();
-		info = GameManager.Instance.buildDic[slotNum];
+		List<BuildInfo> info = GameManager.Instance.buildDic[slotNum];
 
 		// Each type formats its own reward line; a slotNum outside 0-9 leaves both labels
 		// unchanged.
@@ -89,8 +87,8 @@ public class BuildSlot : MonoBehaviour
 				break;
 			// Types 3 and 4 are limited to one each, so once built the price reads MAX.
 			case 3:
-				bool flag = ChkBuild(false, slotNum);
-				if (!flag)
+				bool built = ChkBuild(false, slotNum);
+				if (!built)
 				{
                     LabelValue.text = textData.Texts[63].text;
                     LabelPrice.text = info[1].price.ToString("n0");
@@ -102,8 +100,8 @@ public class BuildSlot : MonoBehaviour
 				}
 				break;
 			case 4:
-				flag = ChkBuild(false, slotNum);
-				if (!flag)
+				built = ChkBuild(false, slotNum);
+				if (!built)
 				{
 					LabelValue.text = textData.Texts[63].text;
 					LabelPrice.text = info[1].price.ToString("n0");
@@ -151,8 +149,7 @@ public class BuildSlot : MonoBehaviour
 			return;
 		}
 
-		List<BuildInfo> info = new List<BuildInfo>();
-		info = GameManager.Instance.buildDic[slotNum];
+		List<BuildInfo> info = GameManager.Instance.buildDic[slotNum];
 
 		if (GameManager.Instance.gameInfo.dia >= info[1].price)
 		{
@@ -170,16 +167,16 @@ public class BuildSlot : MonoBehaviour
 		switch (slotNum)
 		{
 			case 3:
-				bool flag = ChkBuild(false, slotNum);
-				if (flag)
+				bool built = ChkBuild(false, slotNum);
+				if (built)
 				{
 					SpriteOutLine.color = Color.gray;
 					Btn_Background.color = Color.gray;
 				}
 				break;
 			case 4:
-				flag = ChkBuild(false, slotNum);
-				if (flag)
+				built = ChkBuild(false, slotNum);
+				if (built)
 				{
 					SpriteOutLine.color = Color.gray;
 					Btn_Background.color = Color.gray;
@@ -196,8 +193,7 @@ public class BuildSlot : MonoBehaviour
 			return;
 		}
 
-		List<BuildInfo> info = new List<BuildInfo>();
-		info = GameManager.Instance.buildDic[slotNum];
+		List<BuildInfo> info = GameManager.Instance.buildDic[slotNum];
 
 		// Only checks dia here; nothing in this method deducts the price.
 		if (GameManager.Instance.gameInfo.dia < info[1].price)
@@ -210,16 +206,16 @@ public class BuildSlot : MonoBehaviour
 		switch (slotNum)
 		{
 			case 3:
-				bool flag = ChkBuild(false, slotNum);
-				if (flag)
+				bool built = ChkBuild(false, slotNum);
+				if (built)
 				{
 					Debug.Log("★ 은행이 이미 지어진 건물이 있음");
 					return;
 				}
 				break;
 			case 4:
-				flag = ChkBuild(false, slotNum);
-				if (flag)
+				built = ChkBuild(false, slotNum);
+				if (built)
 				{
 					Debug.Log("★ 주식회사가 이미 지어진 건물이 있음");
 					return;

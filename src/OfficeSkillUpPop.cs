@@ -39,8 +39,7 @@ public class OfficeSkillUpPop : MonoBehaviour
     public void ViewInfo()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         LabelTitle.text = "LV." + buildLevel + " " + buildInfo[0].name;
 
@@ -56,8 +55,8 @@ public class OfficeSkillUpPop : MonoBehaviour
 
         // The effect is value * needHuman / maxHuman. For example, a value of 80 with 5 of 20
         // workers gives 20.
-        float def2 = ((buildInfo[buildLevel].value / 100f) * ((needHuman / (float)buildInfo[buildLevel].maxHuman) * 100f));
-        LabelStat.text = textData.Texts[144].text + " +" + buildInfo[buildLevel].value.ToString("n0") + "\n\n" + textData.Texts[145].text + def2.ToString("n0");
+        float nowValue = ((buildInfo[buildLevel].value / 100f) * ((needHuman / buildInfo[buildLevel].maxHuman) * 100f));
+        LabelStat.text = textData.Texts[144].text + " +" + buildInfo[buildLevel].value.ToString("n0") + "\n\n" + textData.Texts[145].text + nowValue.ToString("n0");
 
         // At the cap there is no next entry to price, so the button shows MAX.
         if(buildLevel < 100)
@@ -76,8 +75,7 @@ public class OfficeSkillUpPop : MonoBehaviour
     public void MinusBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
         // Stopping at zero keeps both counters from being decremented past an empty slot.
@@ -106,8 +104,7 @@ public class OfficeSkillUpPop : MonoBehaviour
         }
 
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
         // The per-slot cap comes from the current level's maxHuman.
@@ -132,8 +129,7 @@ public class OfficeSkillUpPop : MonoBehaviour
     public void SkillUpBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         if (buildInfo[buildLevel].level >= 100) return;
 
@@ -185,8 +181,7 @@ public class OfficeSkillUpPop : MonoBehaviour
     public void DiaChk()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = new List<BuildInfo>();
-        buildInfo = GameManager.Instance.buildDic[buildNum];
+        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         // At the cap the button is grey whatever diamonds the player holds.
         if (buildInfo[buildLevel].level >= 100)
