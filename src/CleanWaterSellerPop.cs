@@ -55,8 +55,6 @@ public class CleanWaterSellerPop : MonoBehaviour
 
     public void MinusBtn()
     {
-        long water = GameManager.Instance.gameInfo.nowWater;
-        
         Debug.Log("srcNum " + srcNum);
 
         // srcNum is the sell fraction in tenths, from 0 to 10.
@@ -68,8 +66,6 @@ public class CleanWaterSellerPop : MonoBehaviour
 
     public void PlusBtn()
     {
-        long water = GameManager.Instance.gameInfo.nowWater;
-
         Debug.Log("srcNum " + srcNum);
 
         if (srcNum < 10)

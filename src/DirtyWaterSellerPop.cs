@@ -56,8 +56,6 @@ public class DirtyWaterSellerPop : MonoBehaviour
 
     public void MinusBtn()
     {
-        long water = GameManager.Instance.gameInfo.nowDirtyWater;
-
         Debug.Log("srcNum " + srcNum);
 
         if (srcNum > 0)
@@ -68,8 +66,6 @@ public class DirtyWaterSellerPop : MonoBehaviour
 
     public void PlusBtn()
     {
-        long water = GameManager.Instance.gameInfo.nowDirtyWater;
-
         Debug.Log("srcNum " + srcNum);
 
         if (srcNum < 10)

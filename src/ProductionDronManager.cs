@@ -131,7 +131,6 @@ public class ProductionDronManager : MonoBehaviour {
 		
 		List<ProductionDronInfo> list = GameManager.Instance.productionDronDic[slotNum];
 		
-		int level = GameManager.Instance.productionDronLevelList[slotNum];
 		LabelName.text = list[0].name;
 		LabelLevelUpText.text = "LEVEL UP!!";
 		

@@ -106,7 +106,6 @@ using UnityEngine; using System.Collections; using System.Collections.Generic; u
 		// Requires an entry for slotNum with at least one ProductionInfo, since the banner name is
 		// read from element 0.
 		List<ProductionInfo> productionInfoList = GameManager.Instance.productionDic[slotNum];
-		int levelUpgradeNum = GameManager.Instance.productionLevelList[slotNum];
 		
 		LabelName.text = productionInfoList[0].name;
 		LabelLevelUpText.text = "LEVEL UP!!";

@@ -129,7 +129,6 @@ public class ResearchPopManager : MonoBehaviour {
 		
 		List<ResearchInfo> list = GameManager.Instance.researchDic[slotNum];
 		
-		int level = GameManager.Instance.researchLevelList[slotNum];
 		LabelName.text = list[0].name;
 		LabelLevelUpText.text = "LEVEL UP!!";
 		

@@ -210,7 +210,6 @@ public class ResearchTravelManager : MonoBehaviour
         SpriteIcon.GetComponent<TweenScale>().enabled = true;
         //---> 레벨업 효과 연출
         List<ResearchTravelInfo> nowInfoList = GameManager.Instance.researchTravelDic[slotNum];
-        int level = GameManager.Instance.researchTravelLevelList[slotNum];
 
         LabelName.text = nowInfoList[0].name;
         LabelLevelUpText.text = "LEVEL UP!!";

@@ -47,7 +47,6 @@ public class WalkHumanManager : MonoBehaviour
     /// </summary>
     public void LoadWalkHuman()
     {
-        List<ProductionInfo> list = GameManager.Instance.productionDic[0];
         int level = GameManager.Instance.productionLevelList[0];
          
         // Only turns workers on; workers above the current level are not turned off here.
