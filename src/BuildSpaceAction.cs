@@ -31,9 +31,7 @@ public class BuildSpaceAction : MonoBehaviour
 	public void CreateAirCar()
 	{
 		slotNum = gameObject.transform.parent.GetComponent<BuildGameSlot>().slotNum;
-		List<BuildInfo> info = GameManager.Instance.buildDic[6];
 
-		int level = GameManager.Instance.buildSlotDataList[slotNum].level;
 		float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
 
 		// UFOList must hold at least 20 tagged children or the loop below runs past its end.

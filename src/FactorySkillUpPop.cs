@@ -75,7 +75,6 @@ public class FactorySkillUpPop : MonoBehaviour {
 	public void MinusBtn()
 	{
 		textData = GameManager.Instance.textData;
-		List<BuildInfo> tempList = GameManager.Instance.buildDic [buildNum];
 		float needHuman = GameManager.Instance.buildSlotDataList [slotNum].needHuman;
 		if(needHuman == 0)
 		{

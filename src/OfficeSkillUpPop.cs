@@ -75,7 +75,6 @@ public class OfficeSkillUpPop : MonoBehaviour
     public void MinusBtn()
     {
         textData = GameManager.Instance.textData;
-        List<BuildInfo> buildInfo = GameManager.Instance.buildDic[buildNum];
 
         float needHuman = GameManager.Instance.buildSlotDataList[slotNum].needHuman;
         // Stopping at zero keeps both counters from being decremented past an empty slot.
