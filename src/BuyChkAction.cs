@@ -41,7 +41,7 @@ public class BuyChkAction : MonoBehaviour {
 			
 			// 일반 프로덕션 - 건물
 			{
-				List<ProductionInfo> tempList = new List<ProductionInfo>() ;
+				List<ProductionInfo> tempList ;
 				int tempLevel = 0 ;
 				bool canBuy = false ;			
 				
@@ -82,7 +82,7 @@ public class BuyChkAction : MonoBehaviour {
 			{
 				// The drone check shares Label1 with the building check above, so it starts from
 				// that result and the marker stays on while either group has an affordable upgrade.
-				List<ProductionDronInfo> tempList = new List<ProductionDronInfo>() ;
+				List<ProductionDronInfo> tempList ;
 				int tempLevel = 0 ;
 				bool canBuy = Label1.activeSelf ;			
 				
@@ -129,7 +129,7 @@ public class BuyChkAction : MonoBehaviour {
 			
 			// 일반 리서치 - 건물
 			{
-				List<ResearchInfo> tempList = new List<ResearchInfo>() ;
+				List<ResearchInfo> tempList ;
 				int tempLevel = 0 ;
 				bool canBuy = false ;			
 				
@@ -163,7 +163,7 @@ public class BuyChkAction : MonoBehaviour {
 			
 			// 리서치 건물 - 항성
 			{
-				List<ResearchTravelInfo> tempList = new List<ResearchTravelInfo>() ;
+				List<ResearchTravelInfo> tempList ;
 				int tempLevel = 0 ;
 				bool canBuy = Label2.activeSelf ; // Label2 also shows the research check above
 				
@@ -204,7 +204,7 @@ public class BuyChkAction : MonoBehaviour {
 			
 			// 일반 건설 - 건물
 			{
-				List<BuildInfo> tempList = new List<BuildInfo>() ;
+				List<BuildInfo> tempList ;
 				int tempLevel = 0 ;
 				bool canBuy = false ;			
 				
